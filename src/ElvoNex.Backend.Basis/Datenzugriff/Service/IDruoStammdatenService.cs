@@ -1,0 +1,10 @@
+using System.ServiceModel;
+
+namespace GlobaleDefinitionen
+{
+    [ServiceContract]
+    public interface IDruoStammdatenService: IImplementation<DruoStammdaten>
+    {
+        DruoStammdaten ErmittleStammdaten(ServerParameter serverParameter, int keyFili, byte kasse);
+    }
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+using System.ServiceModel;
+
+namespace GlobaleDefinitionen
+{
+    [ServiceContract]
+    public interface IKajoService: IImplementation<Kajo>
+    {
+        FehlerObjekt SpeichereAbweichungen(ServerParameter serverParameter, IList<Kajo> abweichungen);
+    }
+}

@@ -1,0 +1,11 @@
+namespace GlobaleDefinitionen
+{
+    public enum StatusGutscheinEnum
+    {
+        Unbekannt,
+        Frei,
+        Offen,
+        Eingeloest,
+        Gesperrt
+    }
+}

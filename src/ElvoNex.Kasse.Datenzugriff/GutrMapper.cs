@@ -1,0 +1,11 @@
+using System.Collections.ObjectModel;
+using GlobaleDefinitionen;
+
+namespace ElvoNex.Datenzugriff
+{
+    public interface IGutrMapper
+        : IDatenMapper<Gutr>
+    {
+        ObservableCollection<Gutr> HoleAlleAktivenRabattgutscheine(ServerParameter parameter);
+    }
+}

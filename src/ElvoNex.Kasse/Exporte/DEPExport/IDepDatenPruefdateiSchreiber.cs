@@ -1,0 +1,9 @@
+using GlobaleDefinitionen;
+
+namespace ElvoNex.Kasse
+{
+    public interface IDepDatenPruefdateiSchreiber
+    {
+        bool SchreibeFuer(DepDaten daten, string dateipfad);
+    }
+}

@@ -1,0 +1,7 @@
+namespace ElvoNex.Kasse
+{
+    public interface IQuartalssicherungKennzeichenErmittler
+    {
+        string ErmittleAus(string kabsTyp);
+    }
+}

@@ -1,0 +1,9 @@
+using GlobaleDefinitionen;
+
+namespace Implementationen
+{
+    public interface IExportKassenjournalDurchfuehrer
+    {
+        bool Exportiere(ExportKassenJournal parameter);
+    }
+}

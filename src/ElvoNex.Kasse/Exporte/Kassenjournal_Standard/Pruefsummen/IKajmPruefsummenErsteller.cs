@@ -1,0 +1,9 @@
+using GlobaleDefinitionen;
+
+namespace ElvoNex.Kasse
+{
+    public interface IKajmPruefsummenErsteller
+    {
+        string ErstellePruefsummeFuer(Kajm bon);
+    }
+}

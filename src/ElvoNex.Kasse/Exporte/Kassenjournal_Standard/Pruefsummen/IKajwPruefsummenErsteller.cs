@@ -1,0 +1,9 @@
+using GlobaleDefinitionen;
+
+namespace ElvoNex.Kasse
+{
+    public interface IKajwPruefsummenErsteller
+    {
+        string ErstellePruefsummeFuer(Kajw bon);
+    }
+}

@@ -1,0 +1,9 @@
+using GlobaleDefinitionen;
+
+namespace ElvoNex.Kasse
+{
+    public interface IKjkmPruefsummenErsteller
+    {
+        string ErstellePruefsummeFuer(Kjkm bon);
+    }
+}

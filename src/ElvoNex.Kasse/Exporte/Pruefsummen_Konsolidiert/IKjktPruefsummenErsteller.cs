@@ -1,0 +1,11 @@
+using GlobaleDefinitionen;
+
+namespace ElvoNex.Kasse
+{
+    public interface IKjktPruefsummenErsteller
+    {
+        string ErstellePruefsummeFuer(Kjkt bon);
+
+        string WandleInStringFuerCsv<T>(string feldname, object wert);
+    }
+}

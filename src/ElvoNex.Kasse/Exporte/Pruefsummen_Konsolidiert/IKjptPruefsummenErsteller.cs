@@ -1,0 +1,9 @@
+using GlobaleDefinitionen;
+
+namespace ElvoNex.Kasse
+{
+    public interface IKjptPruefsummenErsteller
+    {
+        string ErstellePruefsummeFuer(Kjpt bon);
+    }
+}

@@ -1,0 +1,10 @@
+using GlobaleDefinitionen.Kasse;
+using GlobaleDefinitionen;
+
+namespace ElvoNex.Kasse
+{
+    public interface IBucherKassenbonKopf
+    {
+        FehlerObjekt Buche(ServerParameter serverParameter, Kabk kopf);
+    }
+}

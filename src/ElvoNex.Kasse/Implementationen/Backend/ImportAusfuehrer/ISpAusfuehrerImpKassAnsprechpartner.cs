@@ -1,0 +1,10 @@
+using ElvoNex.Datenzugriff;
+using GlobaleDefinitionen;
+
+namespace ElvoNex.Kasse
+{
+    public interface ISpAusfuehrerImpKassAnsprechpartner
+    {
+        Buchungsergebnis Execute(ServerParameter serverParameter, BuchungsparameterImpKassAnsprechpartner parameterImpKassAnsprechpartner);
+    }
+}

@@ -1,0 +1,10 @@
+using ElvoNex.Datenzugriff;
+using GlobaleDefinitionen;
+
+namespace ElvoNex.Kasse
+{
+    public interface ISpAusfuehrerKassenbonPositionBasis
+    {
+        Buchungsergebnis Execute(ServerParameter serverParameter, BuchungsparameterKassenbonPosition buchungsparameter);
+    }
+}

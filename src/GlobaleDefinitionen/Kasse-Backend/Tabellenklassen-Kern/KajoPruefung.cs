@@ -1,0 +1,12 @@
+namespace GlobaleDefinitionen
+{
+    public class KajoPruefung : PruefungBasis<Kajo>
+    {
+        public override FehlerObjekt FuehrePruefungenDurch(Kajo element, string propertyName)
+        {
+            var result = new FehlerObjekt();
+
+            return result;
+        }
+    }
+}
