@@ -75,7 +75,7 @@ WHERE gutr_mandant = @Mandant AND gutr_deldat IS NULL AND (gutr_ausgabe_von >= G
 
                     GutscheinArtBezeichnung   = _ErmittleWert<string>(datensatz, "guta_Bez"),
                     RabattArt                 = _ErmittleWert<bool>(datensatz, "gutr_rabatt_in_prozent") ? RabattProzent.Prozent : RabattProzent.Betrag,
-                    Status                    = ElementStatus.Geladen
+                    Status                    = ElementStatus.Unveraendert
                 };
 
             return element;

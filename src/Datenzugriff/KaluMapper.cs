@@ -69,7 +69,7 @@ namespace ElvoNex.Datenzugriff
                     kalu_prozent    = _ErmittleWert<decimal?>(datensatz, "kalu_prozent"),
                     kalu_betrag     = _ErmittleWert<decimal?>(datensatz, "kalu_betrag"),
                     kalu_anlagedatum = _ErmittleWert<DateTime>(datensatz, "kalu_anlagedatum"),
-                    Status          = ElementStatus.Geladen
+                    Status          = ElementStatus.Unveraendert
                 };
 
             return element;

@@ -68,7 +68,7 @@ namespace ElvoNex.Datenzugriff
                     kalv_menge      = _ErmittleWert<Int32?>(datensatz, "kalv_menge"),
                     kalv_betrag     = _ErmittleWert<decimal?>(datensatz, "kalv_betrag"),
                     kalv_anlagedatum = _ErmittleWert<DateTime>(datensatz, "kalv_anlagedatum"),
-                    Status          = ElementStatus.Geladen
+                    Status          = ElementStatus.Unveraendert
                 };
 
             return element;

@@ -17,12 +17,12 @@ namespace ElvoNex.Kasse.Datenzugriff
 
             if (exportParameter.KeyFili > 0)
             {
-                filterkriterien.Add(Filterkriterium.FilterkriteriumFuer(Filtertyp.DEFINIERT, Operator.Gleich, "KeyFili", exportParameter.KeyFili));
+                filterkriterien.Add(Filterkriterium.FilterkriteriumFuer(Filtertyp.Keiner, Operator.Gleich, "KeyFili", exportParameter.KeyFili));
             }
 
             if (exportParameter.Kasse > 0)
             {
-                filterkriterien.Add(Filterkriterium.FilterkriteriumFuer(Filtertyp.DEFINIERT, Operator.Gleich, "Kasse", exportParameter.Kasse));
+                filterkriterien.Add(Filterkriterium.FilterkriteriumFuer(Filtertyp.Keiner, Operator.Gleich, "Kasse", exportParameter.Kasse));
             }
 
             return filterkriterien;

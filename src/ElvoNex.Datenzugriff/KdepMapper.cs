@@ -44,7 +44,7 @@ namespace ElvoNex.Datenzugriff
                 kdep_mwst_proz = _ErmittleWert<decimal>(datensatz, "kdep_mwst_proz"),
                 kdep_mwst_gesamt = _ErmittleWert<decimal>(datensatz, "kdep_mwst_gesamt"),
 
-                Status = ElementStatus.Bestehend
+                Status = ElementStatus.Unveraendert
             };
             return Datensatz;
         }

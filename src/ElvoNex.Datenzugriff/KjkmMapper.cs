@@ -110,7 +110,7 @@ Abfragen.ErzeugeParameter("@P9", element.kjkm_ust_id)
                 kjkm_pruefsumme = _ErmittleWert<string>(datensatz, "kjkm_pruefsumme"),
                 kjkm_vergleich = _ErmittleWert<string>(datensatz, "kjkm_vergleich"),
                 kjkm_abweichung = _ErmittleWert<bool>(datensatz, "kjkm_abweichung"),
-                Status = ElementStatus.Bestehend
+                Status = ElementStatus.Unveraendert
             };
             return Datensatz;
         }

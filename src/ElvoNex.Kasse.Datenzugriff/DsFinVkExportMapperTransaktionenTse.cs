@@ -110,7 +110,7 @@ FROM dbo.{0} AS Starts
                     TseSig = _ErmittleWert<string>(datensatz, "kjpt_tse_sig"),
                     TseVorgangsdaten = _ErmittleWert<string>(datensatz, "kjpt_tse_vorgangsdaten"),
                     TseFehler = _ErmittleWert<string>(datensatz, "kjpt_tse_fehler"),
-                    Status = ElementStatus.Bestehend
+                    Status = ElementStatus.Unveraendert
                 };
                 ausgabe.KassenId = ausgabe.KassenId.PasseClientIdAn();
                 _SchreibeZeilen(ausgabe);

@@ -95,7 +95,7 @@ FROM dbo.{0} AS Starts
                     UstSchluessel = _ErmittleWert<int>(datensatz, "kajm_schluessel"),
                     UstSatz = _ErmittleWert<decimal>(datensatz, "kajm_satz"),
                     UstBeschr = _ErmittleWert<string>(datensatz, "kajm_beschr"),
-                    Status = ElementStatus.Bestehend
+                    Status = ElementStatus.Unveraendert
                 };
                 ausgabe.KassenId = ausgabe.KassenId.PasseClientIdAn();
                 _SchreibeZeilen(ausgabe);

@@ -45,7 +45,7 @@ namespace ElvoNex.Kasse
             pos.kjkm_abweichung = false;
             pos.kjkm_pruefsumme = _ErstellePruefsummeAus(pos);
             pos.kjkm_vergleich = _ErstelleVergleichAus(pos);
-            pos.Status = ElementStatus.istVeraendert;
+            pos.Status = ElementStatus.GeaendertProgramm;
         }
 
         protected override IList<Filterkriterium> _ErmittleFilterFuerPruefsummenvergleich()
@@ -72,7 +72,7 @@ namespace ElvoNex.Kasse
         protected override void _TrageAbweichungEin(Kjkm pos)
         {
             pos.kjkm_abweichung = true;
-            pos.Status = ElementStatus.istVeraendert;
+            pos.Status = ElementStatus.GeaendertProgramm;
         }
 
         protected override FehlerObjekt _SpeicherePruefsummen(IList<Kjkm> liste)

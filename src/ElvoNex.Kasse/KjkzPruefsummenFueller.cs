@@ -45,7 +45,7 @@ namespace ElvoNex.Kasse
             pos.kjkz_abweichung = false;
             pos.kjkz_pruefsumme = _ErstellePruefsummeAus(pos);
             pos.kjkz_vergleich = _ErstelleVergleichAus(pos);
-            pos.Status = ElementStatus.istVeraendert;
+            pos.Status = ElementStatus.GeaendertProgramm;
         }
 
         protected override FehlerObjekt _SpeicherePruefsummen(IList<Kjkz> liste)
@@ -77,7 +77,7 @@ namespace ElvoNex.Kasse
         protected override void _TrageAbweichungEin(Kjkz pos)
         {
             pos.kjkz_abweichung = true;
-            pos.Status = ElementStatus.istVeraendert;
+            pos.Status = ElementStatus.GeaendertProgramm;
         }
         
         protected override FehlerObjekt _SpeichereAbweichungen(IList<Kjkz> abweichungen)

@@ -81,19 +81,19 @@ SELECT kajt_key_fili, kajt_kasse, kajt_key_kast, fili_fili, kajt_id, kajt_tse_lo
             // Filiale
             if (exportParameter.KeyFili > 0)
             {
-                filter.Add(Filterkriterium.FilterkriteriumFuer(Filtertyp.Textfeld, Operator.Gleich, "kajs_key_fili",
+                filter.Add(Filterkriterium.FilterkriteriumFuer(Filtertyp.Keiner, Operator.Gleich, "kajs_key_fili",
                                                              exportParameter.KeyFili));
             }
             
             // Kasse
             if (exportParameter.Kasse > 0)
             {
-                filter.Add(Filterkriterium.FilterkriteriumFuer(Filtertyp.Textfeld, Operator.Gleich, "kajs_kasse",
+                filter.Add(Filterkriterium.FilterkriteriumFuer(Filtertyp.Keiner, Operator.Gleich, "kajs_kasse",
                                                              exportParameter.Kasse));
             }
 
             // nur Einträge mit TSE-Log (Einträge mit 'NULL'-Wert im Log können ignoriert werden)
-            filter.Add(Filterkriterium.FilterkriteriumFuer(Filtertyp.Textfeld, Operator.IstNichtNull, "kajt_tse_log", null));
+            filter.Add(Filterkriterium.FilterkriteriumFuer(Filtertyp.Keiner, Operator.IstNichtNull, "kajt_tse_log", null));
 
             return filter;
         }

@@ -189,7 +189,7 @@ namespace Implementationen
     private void _ErmittleFiliale(ServerParameter serverParameter, ExportKassenJournal parameter)
     {
       List<Filterkriterium> filter = Filterkriterium.FilterkriterienFuer<Fili>(
-        Filtertyp.And, Operator.Gleich, f => f.fili_key_fili, parameter.KeyFili);
+        Filtertyp.Und, Operator.Gleich, f => f.fili_key_fili, parameter.KeyFili);
 
       _Filiale = _ServerParameterSindLeer(serverParameter) ? _ErmittleFilialeAusKasse(filter) : _ErmittleFilialeAusIpos(serverParameter, filter);
     }

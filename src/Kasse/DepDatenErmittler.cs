@@ -75,11 +75,11 @@ namespace ElvoNex.Kasse
     {
       IList<Filterkriterium> filter = new List<Filterkriterium>
                                       {
-                                        Filterkriterium.FilterkriteriumFuer<Kabs>(Filtertyp.And, Operator.Gleich, k => k.kabs_mandant, _Mandant),
-                                        Filterkriterium.FilterkriteriumFuer<Kabs>(Filtertyp.And, Operator.Gleich, k => k.kabs_key_fili, _KeyFili),
-                                        Filterkriterium.FilterkriteriumFuer<Kabs>(Filtertyp.And, Operator.Gleich, k => k.kabs_kasse, _Kasse),
-                                        Filterkriterium.FilterkriteriumFuer<Kabs>(Filtertyp.And, Operator.GroesserGleich, k => k.kabs_anlagedatum, datumVon),
-                                        Filterkriterium.FilterkriteriumFuer<Kabs>(Filtertyp.And, Operator.KleinerGleich, k => k.kabs_anlagedatum, datumBis)
+                                        Filterkriterium.FilterkriteriumFuer<Kabs>(Filtertyp.Und, Operator.Gleich, k => k.kabs_mandant, _Mandant),
+                                        Filterkriterium.FilterkriteriumFuer<Kabs>(Filtertyp.Und, Operator.Gleich, k => k.kabs_key_fili, _KeyFili),
+                                        Filterkriterium.FilterkriteriumFuer<Kabs>(Filtertyp.Und, Operator.Gleich, k => k.kabs_kasse, _Kasse),
+                                        Filterkriterium.FilterkriteriumFuer<Kabs>(Filtertyp.Und, Operator.GroesserGleich, k => k.kabs_anlagedatum, datumVon),
+                                        Filterkriterium.FilterkriteriumFuer<Kabs>(Filtertyp.Und, Operator.KleinerGleich, k => k.kabs_anlagedatum, datumBis)
                                       };
 
       return filter;
@@ -129,11 +129,11 @@ namespace ElvoNex.Kasse
     {
       IList<Filterkriterium> filter = new List<Filterkriterium>
                                       {
-                                        Filterkriterium.FilterkriteriumFuer<Kabs>(Filtertyp.And, Operator.Gleich, k => k.kabs_mandant, _Mandant),
-                                        Filterkriterium.FilterkriteriumFuer<Kabs>(Filtertyp.And, Operator.Gleich, k => k.kabs_key_fili, _KeyFili),
-                                        Filterkriterium.FilterkriteriumFuer<Kabs>(Filtertyp.And, Operator.Gleich, k => k.kabs_kasse, _Kasse),
-                                        Filterkriterium.FilterkriteriumFuer<Kabs>(Filtertyp.And, Operator.GroesserGleich, k => k.kabs_id, kabsIdVon),
-                                        Filterkriterium.FilterkriteriumFuer<Kabs>(Filtertyp.And, Operator.KleinerGleich, k => k.kabs_id, kabsIdBis)
+                                        Filterkriterium.FilterkriteriumFuer<Kabs>(Filtertyp.Und, Operator.Gleich, k => k.kabs_mandant, _Mandant),
+                                        Filterkriterium.FilterkriteriumFuer<Kabs>(Filtertyp.Und, Operator.Gleich, k => k.kabs_key_fili, _KeyFili),
+                                        Filterkriterium.FilterkriteriumFuer<Kabs>(Filtertyp.Und, Operator.Gleich, k => k.kabs_kasse, _Kasse),
+                                        Filterkriterium.FilterkriteriumFuer<Kabs>(Filtertyp.Und, Operator.GroesserGleich, k => k.kabs_id, kabsIdVon),
+                                        Filterkriterium.FilterkriteriumFuer<Kabs>(Filtertyp.Und, Operator.KleinerGleich, k => k.kabs_id, kabsIdBis)
                                       };
 
       return filter;
@@ -164,10 +164,10 @@ namespace ElvoNex.Kasse
 
       IList<Filterkriterium> filter = new List<Filterkriterium>
                                       {
-                                        Filterkriterium.FilterkriteriumFuer<Kaut>(Filtertyp.And, Operator.Gleich, k => k.kaut_mandant, _Mandant),
-                                        Filterkriterium.FilterkriteriumFuer<Kaut>(Filtertyp.And, Operator.Gleich, k => k.kaut_key_fili, _KeyFili),
-                                        Filterkriterium.FilterkriteriumFuer<Kaut>(Filtertyp.And, Operator.Gleich, k => k.kaut_kasse, _Kasse),
-                                        Filterkriterium.FilterkriteriumFuer<Kaut>(Filtertyp.And, Operator.SelectIn, k => k.kaut_karte, kartenNrFilter)
+                                        Filterkriterium.FilterkriteriumFuer<Kaut>(Filtertyp.Und, Operator.Gleich, k => k.kaut_mandant, _Mandant),
+                                        Filterkriterium.FilterkriteriumFuer<Kaut>(Filtertyp.Und, Operator.Gleich, k => k.kaut_key_fili, _KeyFili),
+                                        Filterkriterium.FilterkriteriumFuer<Kaut>(Filtertyp.Und, Operator.Gleich, k => k.kaut_kasse, _Kasse),
+                                        Filterkriterium.FilterkriteriumFuer<Kaut>(Filtertyp.Und, Operator.SelectIn, k => k.kaut_karte, kartenNrFilter)
                                       };
 
       return filter;

@@ -1,4 +1,4 @@
-using ElvoNex.GlobaleDefinitionen.Basis.Backend;
+using GlobaleDefinitionen;
 using ElvoNex.Kasse;
 using ElvoNex.Resourcen;
 using GlobaleDefinitionen.Interfaces;

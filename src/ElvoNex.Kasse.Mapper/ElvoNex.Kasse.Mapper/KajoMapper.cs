@@ -1,6 +1,6 @@
 using System.Data;
 using ElvoNex.Datenzugriff;
-using ElvoNex.GlobaleDefinitionen.Kasse;
+using GlobaleDefinitionen.Kasse;
 using ElvoNex.Kasse;
 using GlobaleDefinitionen;
 
@@ -221,7 +221,7 @@ namespace ElvoNex.Datenzugriff
                 basispreisnetto= _ErmittleWert<decimal>(datensatz, "BasisPreisNetto"),
                 gvtyp= _ErmittleWert<string>(datensatz, "GvTyp"),
                 vkaktgesamtnetto = _ErmittleWert<decimal>(datensatz, "VkAktGesamtNetto"),
-                Status = GlobaleDefinitionen.ElementStatus.Vorhanden
+                Status = GlobaleDefinitionen.ElementStatus.Unveraendert
             };
         }
         protected override IDataParameter[] _ErstelleParameterListeFuerSpeicherung(Kajo element)

@@ -146,7 +146,7 @@ namespace ElvoNex.Datenzugriff
                 kajg_pruefsumme = _ErmittleWert<String>(datensatz, "kajg_pruefsumme"),
                 kajg_vergleich = _ErmittleWert<String>(datensatz, "kajg_vergleich"),
                 kajg_abweichung = _ErmittleWert<Boolean>(datensatz, "kajg_abweichung"),
-                Status = ElementStatus.CachedDb
+                Status = ElementStatus.Unveraendert
             };
         }
 

@@ -127,7 +127,7 @@ namespace ElvoNex.Datenzugriff
                 kajm_pruefsumme = _ErmittleWert<String>(datensatz, "kajm_pruefsumme"),
                 kajm_vergleich = _ErmittleWert<String>(datensatz, "kajm_vergleich"),
                 kajm_abweichung = _ErmittleWert<Boolean>(datensatz, "kajm_abweichung"),
-                Status = ElementStatus.CachedDb
+                Status = ElementStatus.Unveraendert
             };
         }
 

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 
 using GlobaleDefinitionen;
-using ElvoNex.GlobaleDefinitionen;
+using GlobaleDefinitionen;
 using ElvoNex.Resourcen;
 using ElvoNex.Tools;
 
@@ -157,7 +157,7 @@ namespace ElvoNex.Datenzugriff
         kajw_pruefsumme = this._ErmittleWert<string>(datensatz, "kajw_pruefsumme"),
         kajw_vergleich = this._ErmittleWert<string>(datensatz, "kajw_vergleich"),
         kajw_abweichung = this._ErmittleWert<bool>(datensatz, "kajw_abweichung"),
-        Status = ElementStatus.Gespeichert
+        Status = ElementStatus.Unveraendert
       };
 
       return element;

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 
 using GlobaleDefinitionen;
-using ElvoNex.GlobaleDefinitionen;
+using GlobaleDefinitionen;
 using ElvoNex.Resourcen;
 using ElvoNex.Tools;
 
@@ -159,7 +159,7 @@ namespace ElvoNex.Datenzugriff
         kajz_pruefsumme = this._ErmittleWert<string>(datensatz, "kajz_pruefsumme"),
         kajz_vergleich = this._ErmittleWert<string>(datensatz, "kajz_vergleich"),
         kajz_abweichung = this._ErmittleWert<bool>(datensatz, "kajz_abweichung"),
-        Status = ElementStatus.Gespeichert
+        Status = ElementStatus.Unveraendert
       };
 
       return element;

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 
 using GlobaleDefinitionen;
-using ElvoNex.GlobaleDefinitionen;
+using GlobaleDefinitionen;
 using ElvoNex.Resourcen;
 using ElvoNex.Tools;
 
@@ -80,7 +80,7 @@ namespace ElvoNex.Datenzugriff
         kast_bonnr = this._ErmittleWert<int?>(datensatz, "kast_bonnr"),
         kast_editor = this._ErmittleWert<short>(datensatz, "kast_editor"),
         kast_editdat = this._ErmittleWert<DateTime>(datensatz, "kast_editdat"),
-        Status = ElementStatus.Gespeichert
+        Status = ElementStatus.Unveraendert
       };
 
       return element;

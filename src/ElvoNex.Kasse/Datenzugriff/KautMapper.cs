@@ -2,7 +2,7 @@ using System;
 using System.Data;
 
 using GlobaleDefinitionen;
-using ElvoNex.GlobaleDefinitionen;
+using GlobaleDefinitionen;
 using ElvoNex.Resourcen;
 using ElvoNex.Tools;
 
@@ -92,7 +92,7 @@ namespace ElvoNex.Datenzugriff
         kaut_status = this._ErmittleWert<string>(datensatz, "kaut_status"),
         kaut_anlagedatum = this._ErmittleWert<DateTime>(datensatz, "kaut_anlagedatum"),
         kaut_kassen_id = this._ErmittleWert<string>(datensatz, "kaut_kassen_id"),
-        Status = ElementStatus.Gespeichert
+        Status = ElementStatus.Unveraendert
       };
 
       return element;

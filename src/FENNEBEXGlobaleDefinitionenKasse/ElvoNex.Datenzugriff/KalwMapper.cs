@@ -68,7 +68,7 @@ namespace ElvoNex.Datenzugriff
 				kalw_fremdwaer = _ErmittleWert<string>(datensatz, "kalw_fremdwaer"),
 				kalw_betrag_fremdwaer = _ErmittleWert<decimal?>(datensatz, "kalw_betrag_fremdwaer"),
 				kalw_anlagedatum = _ErmittleWert<DateTime>(datensatz, "kalw_anlagedatum"),
-				Status = GlobaleDefinitionen.ElementStatus.KeineAenderung,
+				Status = GlobaleDefinitionen.ElementStatus.Unveraendert,
 			};
 		}
 		

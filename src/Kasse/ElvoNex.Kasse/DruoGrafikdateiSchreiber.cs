@@ -234,7 +234,7 @@ namespace ElvoNex.Kasse
 		{
 			if (kopfGrafik)
 			{
-				if (!string.IsNullOrEmpty(druckoptionen.bkgrafik) && druckoptionen.Status == ElementStatus.Active)
+				if (!string.IsNullOrEmpty(druckoptionen.bkgrafik) && druckoptionen.Status == ElementStatus.Unveraendert)
 				{
 					byte[] vorschauDaten = _HoleBildFuerVorschau(serverParameter, druckoptionen.bkgrafik);
 
@@ -255,7 +255,7 @@ namespace ElvoNex.Kasse
 				return null;
 			}
 
-			if (!string.IsNullOrEmpty(druckoptionen.bsgrafik) && druckoptionen.Status == ElementStatus.Active)
+			if (!string.IsNullOrEmpty(druckoptionen.bsgrafik) && druckoptionen.Status == ElementStatus.Unveraendert)
 			{
 				byte[] vorschauDaten = _HoleBildFuerVorschau(serverParameter, druckoptionen.bsgrafik);
 

@@ -52,7 +52,7 @@ namespace ElvoNex.Kasse
             pos.kajm_abweichung = false;
             pos.kajm_pruefsumme = _ErstellePruefsummeAus(pos);
             pos.kajm_vergleich = _ErstelleVergleichAus(pos);
-            pos.Status = ElementStatus.Edit;
+            pos.Status = ElementStatus.GeaendertProgramm;
         }
 
         protected override FehlerObjekt _SpeicherePruefsummen(IList<Kajm> liste)
@@ -74,7 +74,7 @@ namespace ElvoNex.Kasse
         protected override void _TrageAbweichungEin(Kajm pos)
         {
             pos.kajm_abweichung = true;
-            pos.Status = ElementStatus.Edit;
+            pos.Status = ElementStatus.GeaendertProgramm;
         }
 
         protected override FehlerObjekt _SpeichereAbweichungen(IList<Kajm> abweichungen)

@@ -52,7 +52,7 @@ namespace ElvoNex.Kasse
             pos.kajz_abweichung = false;
             pos.kajz_pruefsumme = _ErstellePruefsummeAus(pos);
             pos.kajz_vergleich = _ErstelleVergleichAus(pos);
-            pos.Status = ElementStatus.Edit;
+            pos.Status = ElementStatus.GeaendertProgramm;
         }
 
         protected override FehlerObjekt _SpeicherePruefsummen(IList<Kajz> liste)
@@ -74,7 +74,7 @@ namespace ElvoNex.Kasse
         protected override void _TrageAbweichungEin(Kajz pos)
         {
             pos.kajz_abweichung = true;
-            pos.Status = ElementStatus.Edit;
+            pos.Status = ElementStatus.GeaendertProgramm;
         }
 
         protected override FehlerObjekt _SpeichereAbweichungen(IList<Kajz> abweichungen)

@@ -51,7 +51,7 @@ namespace ElvoNex.Kasse
             pos.kjrf_abweichung = false;
             pos.kjrf_pruefsumme = _ErstellePruefsummeAus(pos);
             pos.kjrf_vergleich = _ErstelleVergleichAus(pos);
-            pos.Status = ElementStatus.Edit;
+            pos.Status = ElementStatus.GeaendertProgramm;
         }
 
         protected override FehlerObjekt _SpeicherePruefsummen(IList<Kjrf> liste)
@@ -68,10 +68,10 @@ namespace ElvoNex.Kasse
             };
             var filterFuerOderVerknuepfung = new List<Filterkriterium>
             {
-                Filterkriterium.FilterkriteriumFuer<Kjrf>(Filtertyp.ODER, Operator.GroesserGleich, k => k.kjrf_key_kast, _KeyKast),
+                Filterkriterium.FilterkriteriumFuer<Kjrf>(Filtertyp.Oder, Operator.GroesserGleich, k => k.kjrf_key_kast, _KeyKast),
                 new Filterkriterium
                 {
-                    Filtertyp = Filtertyp.ODER,
+                    Filtertyp = Filtertyp.Oder,
                     Operator = Operator.Gleich,
                     FilterListe = filterFuerKAST
                 }
@@ -83,7 +83,7 @@ namespace ElvoNex.Kasse
                 Filterkriterium.FilterkriteriumFuer<Kjrf>(Operator.Gleich, k => k.kjrf_kasse, _Kasse),
                 new Filterkriterium
                 {
-                    Filtertyp = Filtertyp.UND,
+                    Filtertyp = Filtertyp.Und,
                     Operator = Operator.Gleich,
                     FilterListe = filterFuerOderVerknuepfung
                 }
@@ -93,7 +93,7 @@ namespace ElvoNex.Kasse
         protected override void _TrageAbweichungEin(Kjrf pos)
         {
             pos.kjrf_abweichung = true;
-            pos.Status = ElementStatus.Edit;
+            pos.Status = ElementStatus.GeaendertProgramm;
         }
 
         protected override FehlerObjekt _SpeichereAbweichungen(IList<Kjrf> abweichungen)

@@ -117,8 +117,8 @@ ORDER BY opti_mandant, opti_pcname";
         {
             var filter = new List<Filterkriterium>
             {
-                Filterkriterium.FilterkriteriumFuer<Opti>(Filtertyp.Standard, Operator.Gleich, o => o.opti_mandant, mandant),
-                Filterkriterium.FilterkriteriumFuer<Opti>(Filtertyp.Standard, Operator.Gleich, o => o.opti_option, _OptionDezimaltrennzeichen),
+                Filterkriterium.FilterkriteriumFuer<Opti>(Filtertyp.Keiner, Operator.Gleich, o => o.opti_mandant, mandant),
+                Filterkriterium.FilterkriteriumFuer<Opti>(Filtertyp.Keiner, Operator.Gleich, o => o.opti_option, _OptionDezimaltrennzeichen),
             };
             return filter;
         }
@@ -299,7 +299,7 @@ ORDER BY opti_mandant, opti_pcname";
            kabs_anlagedatum = _ErmittleWert<System.DateTime>(datensatz, "kabs_anlagedatum"),
            kabs_storniert = _ErmittleWert<bool>(datensatz, "kabs_storniert"),
            kabs_typ = _ErmittleWert<string>(datensatz, "kabs_typ"),
-           Status = ElementStatus.Geladen
+           Status = ElementStatus.Unveraendert
          };
          return datenobjekt;
         }

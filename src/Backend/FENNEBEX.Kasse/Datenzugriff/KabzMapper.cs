@@ -91,7 +91,7 @@ namespace ElvoNex.Datenzugriff
            kabz_kurs = _ErmittleWert<decimal?>(datensatz, "kabz_kurs"),
            kabz_mwst_betrag = _ErmittleWert<decimal?>(datensatz, "kabz_mwst_betrag"),
            kabz_anlagedatum = _ErmittleWert<System.DateTime>(datensatz, "kabz_anlagedatum"),
-           Status = ElementStatus.Geladen
+           Status = ElementStatus.Unveraendert
          };
          return datenobjekt;
         }

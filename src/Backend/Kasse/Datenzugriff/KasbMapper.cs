@@ -160,7 +160,7 @@ namespace ElvoNex.Datenzugriff
                 kasb_s_minus_usterstattung = _ErmittleWert<decimal?>(datensatz, "kasb_s_minus_usterstattung"),
                 kasb_m_rabattgutschein = _ErmittleWert<int>(datensatz, "kasb_m_rabattgutschein"),
                 kasb_s_rabattgutschein = _ErmittleWert<decimal>(datensatz, "kasb_s_rabattgutschein"),
-                Status = ElementStatus.Unbearbeitet
+                Status = ElementStatus.Unveraendert
             };
         }
         protected override IDataParameter[] _ErstelleParameterListeFuerSpeicherung(Kasb element)

@@ -289,7 +289,7 @@ namespace ElvoNex.Datenzugriff
 				bs5v = _ErmittleWert<decimal>(datensatz, "bs5v"),
 				druo_editor = _ErmittleWert<short>(datensatz, "druo_editor"),
 				druo_editdat = _ErmittleWert<System.DateTime>(datensatz, "druo_editdat"),
-				Status = ElementStatus.NichtGeaendert,
+				Status = ElementStatus.Unveraendert,
 			};
 
 			return element;

@@ -111,7 +111,7 @@ namespace ElvoNex.Kasse
                 _Filterkriterien.Add
                     (new Filterkriterium
                     {
-                        Filtertyp = Filtertyp.Normal,
+                        Filtertyp = Filtertyp.Keiner,
                         Operator = Operator.Gleich,
                         Tabellenfeld = "KeyFili",
                         Wert = _KeyFili,
@@ -123,7 +123,7 @@ namespace ElvoNex.Kasse
                 _Filterkriterien.Add
                     (new Filterkriterium
                     {
-                        Filtertyp = Filtertyp.Normal,
+                        Filtertyp = Filtertyp.Keiner,
                         Operator = Operator.Gleich,
                         Tabellenfeld = "Kasse",
                         Wert = _Kasse,
@@ -133,7 +133,7 @@ namespace ElvoNex.Kasse
             _Filterkriterien.Add
                    (new Filterkriterium
                    {
-                       Filtertyp = Filtertyp.Normal,
+                       Filtertyp = Filtertyp.Keiner,
                        Operator = Operator.GroesserGleich,
                        Tabellenfeld = "Datum",
                        Wert = _DatumVon,
@@ -141,7 +141,7 @@ namespace ElvoNex.Kasse
             _Filterkriterien.Add
                    (new Filterkriterium
                    {
-                       Filtertyp = Filtertyp.Normal,
+                       Filtertyp = Filtertyp.Keiner,
                        Operator = Operator.KleinerGleich,
                        Tabellenfeld = "Datum",
                        Wert = _DatumBis,
@@ -152,7 +152,7 @@ namespace ElvoNex.Kasse
                 _Filterkriterien.Add
                     (new Filterkriterium
                     {
-                        Filtertyp = Filtertyp.Normal,
+                        Filtertyp = Filtertyp.Keiner,
                         Operator = Operator.KleinerAls,
                         Tabellenfeld = "KeyKast",
                         Wert = _KleinerKeyKast,

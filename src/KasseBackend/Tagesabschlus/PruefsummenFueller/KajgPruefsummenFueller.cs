@@ -62,7 +62,7 @@ namespace ElvoNex.Kasse
       pos.kajg_pruefsumme = _ErstellePruefsummeAus(pos);
       pos.kajg_vergleich = _ErstelleVergleichAus(pos);
       // Um zu gewährleisten, dass immer geschrieben wird (auch bei der Standard-DB-Implementation) als Status "Bearbeitet" setzen
-      pos.Status = ElementStatus.Bearbeitet;
+      pos.Status = ElementStatus.GeaendertProgramm;
     }
 
     protected override IList<Filterkriterium> _ErmittleFilterFuerPruefsummenvergleich()
@@ -81,7 +81,7 @@ namespace ElvoNex.Kasse
     {
       pos.kajg_abweichung = true;
       // Um zu gewährleisten, dass immer geschrieben wird (auch bei der Standard-DB-Implementation) als Status "Bearbeitet" setzen
-      pos.Status = ElementStatus.Bearbeitet;
+      pos.Status = ElementStatus.GeaendertProgramm;
     }
 
     protected override FehlerObjekt _SpeicherePruefsummen(IList<Kajg> liste)

@@ -58,7 +58,7 @@ namespace ElvoNex.Kasse
       pos.kajs_pruefsumme = _ErstellePruefsummeAus(pos);
       pos.kajs_vergleich = _ErstelleVergleichAus(pos);
       // Um zu gewährleisten, dass immer geschrieben wird (auch bei der Standard-DB-Implementation) als Status "Bearbeitet" setzen
-      pos.Status = ElementStatus.Bearbeitet;
+      pos.Status = ElementStatus.GeaendertProgramm;
     }
 
     protected override FehlerObjekt _SpeicherePruefsummen(IList<Kajs> liste)
@@ -83,7 +83,7 @@ namespace ElvoNex.Kasse
     {
       pos.kajs_abweichung = true;
       // Um zu gewährleisten, dass immer geschrieben wird (auch bei der Standard-DB-Implementation) als Status "Bearbeitet" setzen
-      pos.Status = ElementStatus.Bearbeitet;
+      pos.Status = ElementStatus.GeaendertProgramm;
     }
 
     protected override FehlerObjekt _SpeichereAbweichungen(IList<Kajs> abweichungen)

@@ -62,7 +62,7 @@ namespace ElvoNex.Kasse
       pos.kajw_pruefsumme = _ErstellePruefsummeAus(pos);
       pos.kajw_vergleich = _ErstelleVergleichAus(pos);
       // Um zu gewährleisten, dass immer geschrieben wird (auch bei der Standard-DB-Implementation) als Status "Bearbeitet" setzen
-      pos.Status = ElementStatus.Bearbeitet;
+      pos.Status = ElementStatus.GeaendertProgramm;
     }
 
     protected override FehlerObjekt _SpeicherePruefsummen(IList<Kajw> liste)
@@ -86,7 +86,7 @@ namespace ElvoNex.Kasse
     {
       pos.kajw_abweichung = true;
       // Um zu gewährleisten, dass immer geschrieben wird (auch bei der Standard-DB-Implementation) als Status "Bearbeitet" setzen
-      pos.Status = ElementStatus.Bearbeitet;
+      pos.Status = ElementStatus.GeaendertProgramm;
     }
 
     protected override FehlerObjekt _SpeichereAbweichungen(IList<Kajw> abweichungen)

@@ -1,5 +1,5 @@
 using ElvoNex.Datenzugriff;
-using ElvoNex.GlobaleDefinitionen.Basis.Backend;
+using GlobaleDefinitionen;
 using ElvoNex.Tools;
 using GlobaleDefinitionen.Kasse;
 

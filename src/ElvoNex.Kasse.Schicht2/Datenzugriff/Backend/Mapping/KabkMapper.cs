@@ -2,10 +2,10 @@ using System;
 using System.Data;
 using ElvoNex.Backend.Datenbank;
 using ElvoNex.Datenbank.SqlClient;
-using ElvoNex.GlobaleDefinitionen;
-using ElvoNex.GlobaleDefinitionen.Backend;
-using ElvoNex.GlobaleDefinitionen.Kasse;
-using ElvoNex.GlobaleDefinitionen.Kasse.Backend;
+using GlobaleDefinitionen;
+using GlobaleDefinitionen;
+using GlobaleDefinitionen.Kasse;
+using GlobaleDefinitionen;
 using ElvoNex.Tools.Logging;
 
 namespace ElvoNex.Datenzugriff
@@ -155,7 +155,7 @@ namespace ElvoNex.Datenzugriff
                          kabk_bonendsumme_storno = _ErmittleWert<decimal?>(datensatz, "kabk_bonendsumme_storno"),
                          kabk_rabatt_betrag_storno = _ErmittleWert<decimal?>(datensatz, "kabk_rabatt_betrag_storno"),
 
-                         Status = ElementStatus.Geladen
+                         Status = ElementStatus.Unveraendert
                      };
         }
 

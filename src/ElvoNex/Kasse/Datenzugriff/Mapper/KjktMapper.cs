@@ -105,7 +105,7 @@ namespace ElvoNex.Datenzugriff
 				kjkt_pruefsumme = this._ErmittleWert<string>(datensatz, "kjkt_pruefsumme"),
 				kjkt_vergleich = this._ErmittleWert<string>(datensatz, "kjkt_vergleich"),
 				kjkt_abweichung = this._ErmittleWert<bool>(datensatz, "kjkt_abweichung"),
-				Status = ElementStatus.Original
+				Status = ElementStatus.Unveraendert
 			};
 		}
 

@@ -3,8 +3,8 @@ namespace ElvoNex.Kasse.Abbildungen
     using System;
     using System.Collections.Generic;
 
-    using ElvoNex.GlobaleDefinitionen;
-    using ElvoNex.GlobaleDefinitionen.Interfaces;
+    using GlobaleDefinitionen;
+    using GlobaleDefinitionen.Interfaces;
 
     public class DsFinVkEportTseLog : AbbildungBasis, IAbbildung, IAbbildungBasis, IEquatable<DsFinVkEportTseLog>
     {

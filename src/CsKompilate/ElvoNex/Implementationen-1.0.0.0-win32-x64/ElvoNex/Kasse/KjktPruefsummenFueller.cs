@@ -38,11 +38,11 @@ namespace ElvoNex.Kasse
         protected override IList<Filterkriterium> _ErmittleFilterFuerPruefsummenerstellung()
         {
             return new List<Filterkriterium>() {
-                Filterkriterium.FilterkriteriumFuer<Kjkt>(Filtertyp.AND, Operator.Gleich, k => k.kjkt_mandant, _Mandant),
-                Filterkriterium.FilterkriteriumFuer<Kjkt>(Filtertyp.AND, Operator.Gleich, k => k.kjkt_key_fili, _KeyFili),
-                Filterkriterium.FilterkriteriumFuer<Kjkt>(Filtertyp.AND, Operator.Gleich, k => k.kjkt_kasse, _Kasse),
-                Filterkriterium.FilterkriteriumFuer<Kjkt>(Filtertyp.AND, Operator.Gleich, k => k.kjkt_key_kast, _KeyKast),
-                Filterkriterium.FilterkriteriumFuer<Kjkt>(Filtertyp.AND, Operator.Gleich, k => k.kjkt_lfdnr, _BonNr)
+                Filterkriterium.FilterkriteriumFuer<Kjkt>(Filtertyp.Und, Operator.Gleich, k => k.kjkt_mandant, _Mandant),
+                Filterkriterium.FilterkriteriumFuer<Kjkt>(Filtertyp.Und, Operator.Gleich, k => k.kjkt_key_fili, _KeyFili),
+                Filterkriterium.FilterkriteriumFuer<Kjkt>(Filtertyp.Und, Operator.Gleich, k => k.kjkt_kasse, _Kasse),
+                Filterkriterium.FilterkriteriumFuer<Kjkt>(Filtertyp.Und, Operator.Gleich, k => k.kjkt_key_kast, _KeyKast),
+                Filterkriterium.FilterkriteriumFuer<Kjkt>(Filtertyp.Und, Operator.Gleich, k => k.kjkt_lfdnr, _BonNr)
             };
         }
 
@@ -51,7 +51,7 @@ namespace ElvoNex.Kasse
             pos.kjkt_abweichung = false;
             pos.kjkt_pruefsumme = _ErstellePruefsummeAus(pos);
             pos.kjkt_vergleich = _ErstelleVergleichAus(pos);
-            pos.Status = ElementStatus.Modified;
+            pos.Status = ElementStatus.GeaendertProgramm;
         }
 
         protected override FehlerObjekt _SpeicherePruefsummen(IList<Kjkt> liste)
@@ -62,27 +62,27 @@ namespace ElvoNex.Kasse
         protected override IList<Filterkriterium> _ErmittleFilterFuerPruefsummenvergleich()
         {
             List<Filterkriterium> unterFilterkriterium2 = new List<Filterkriterium>() {
-                Filterkriterium.FilterkriteriumFuer<Kjkt>(Filtertyp.AND, Operator.GroesserGleich, k => k.kjkt_key_kast, _KeyKast),
-                Filterkriterium.FilterkriteriumFuer<Kjkt>(Filtertyp.AND, Operator.GroesserGleich, k => k.kjkt_lfdnr, _BonNr)
+                Filterkriterium.FilterkriteriumFuer<Kjkt>(Filtertyp.Und, Operator.GroesserGleich, k => k.kjkt_key_kast, _KeyKast),
+                Filterkriterium.FilterkriteriumFuer<Kjkt>(Filtertyp.Und, Operator.GroesserGleich, k => k.kjkt_lfdnr, _BonNr)
             };
 
             List<Filterkriterium> unterFilterkriterium1 = new List<Filterkriterium>() {
-                Filterkriterium.FilterkriteriumFuer<Kjkt>(Filtertyp.OR, Operator.GroesserGleich, k => k.kjkt_key_kast, _KeyKast),
+                Filterkriterium.FilterkriteriumFuer<Kjkt>(Filtertyp.Oder, Operator.GroesserGleich, k => k.kjkt_key_kast, _KeyKast),
                 new Filterkriterium()
                 {
-                    Filtertyp = Filtertyp.OR,
+                    Filtertyp = Filtertyp.Oder,
                     Operator = Operator.Gleich,
                     FilterListe = unterFilterkriterium2
                 }
             };
 
             return new List<Filterkriterium>() {
-                Filterkriterium.FilterkriteriumFuer<Kjkt>(Filtertyp.AND, Operator.Gleich, k => k.kjkt_mandant, _Mandant),
-                Filterkriterium.FilterkriteriumFuer<Kjkt>(Filtertyp.AND, Operator.Gleich, k => k.kjkt_key_fili, _KeyFili),
-                Filterkriterium.FilterkriteriumFuer<Kjkt>(Filtertyp.AND, Operator.Gleich, k => k.kjkt_kasse, _Kasse),
+                Filterkriterium.FilterkriteriumFuer<Kjkt>(Filtertyp.Und, Operator.Gleich, k => k.kjkt_mandant, _Mandant),
+                Filterkriterium.FilterkriteriumFuer<Kjkt>(Filtertyp.Und, Operator.Gleich, k => k.kjkt_key_fili, _KeyFili),
+                Filterkriterium.FilterkriteriumFuer<Kjkt>(Filtertyp.Und, Operator.Gleich, k => k.kjkt_kasse, _Kasse),
                 new Filterkriterium()
                 {
-                    Filtertyp = Filtertyp.AND,
+                    Filtertyp = Filtertyp.Und,
                     Operator = Operator.Gleich,
                     FilterListe = unterFilterkriterium1
                 }
@@ -92,7 +92,7 @@ namespace ElvoNex.Kasse
         protected override void _TrageAbweichungEin(Kjkt pos)
         {
             pos.kjkt_abweichung = true;
-            pos.Status = ElementStatus.Modified;
+            pos.Status = ElementStatus.GeaendertProgramm;
         }
 
         protected override FehlerObjekt _SpeichereAbweichungen(IList<Kjkt> abweichungen)

@@ -46,11 +46,11 @@ namespace ElvoNex.Kasse
         protected override IList<Filterkriterium> _ErmittleFilterFuerPruefsummenerstellung()
         {
             return new List<Filterkriterium>() {
-                Filterkriterium.FilterkriteriumFuer<Kjpt>(Filtertyp.AND, Operator.Gleich, k => k.kjpt_mandant, _Mandant),
-                Filterkriterium.FilterkriteriumFuer<Kjpt>(Filtertyp.AND, Operator.Gleich, k => k.kjpt_key_fili, _KeyFili),
-                Filterkriterium.FilterkriteriumFuer<Kjpt>(Filtertyp.AND, Operator.Gleich, k => k.kjpt_kasse, _Kasse),
-                Filterkriterium.FilterkriteriumFuer<Kjpt>(Filtertyp.AND, Operator.Gleich, k => k.kjpt_key_kast, _KeyKast),
-                Filterkriterium.FilterkriteriumFuer<Kjpt>(Filtertyp.AND, Operator.Gleich, k => k.kjpt_lfdnr, _BonNr)
+                Filterkriterium.FilterkriteriumFuer<Kjpt>(Filtertyp.Und, Operator.Gleich, k => k.kjpt_mandant, _Mandant),
+                Filterkriterium.FilterkriteriumFuer<Kjpt>(Filtertyp.Und, Operator.Gleich, k => k.kjpt_key_fili, _KeyFili),
+                Filterkriterium.FilterkriteriumFuer<Kjpt>(Filtertyp.Und, Operator.Gleich, k => k.kjpt_kasse, _Kasse),
+                Filterkriterium.FilterkriteriumFuer<Kjpt>(Filtertyp.Und, Operator.Gleich, k => k.kjpt_key_kast, _KeyKast),
+                Filterkriterium.FilterkriteriumFuer<Kjpt>(Filtertyp.Und, Operator.Gleich, k => k.kjpt_lfdnr, _BonNr)
             };
         }
 
@@ -59,7 +59,7 @@ namespace ElvoNex.Kasse
             pos.kjpt_abweichung = false;
             pos.kjpt_pruefsumme = _ErstellePruefsummeAus(pos);
             pos.kjpt_vergleich = _ErstelleVergleichAus(pos);
-            pos.Status = ElementStatus.Modified;
+            pos.Status = ElementStatus.GeaendertProgramm;
         }
 
         protected override FehlerObjekt _SpeicherePruefsummen(IList<Kjpt> liste)
@@ -70,27 +70,27 @@ namespace ElvoNex.Kasse
         protected override IList<Filterkriterium> _ErmittleFilterFuerPruefsummenvergleich()
         {
             List<Filterkriterium> unterFilterkriterium2 = new List<Filterkriterium>() {
-                Filterkriterium.FilterkriteriumFuer<Kjpt>(Filtertyp.AND, Operator.GroesserGleich, k => k.kjpt_key_kast, _KeyKast),
-                Filterkriterium.FilterkriteriumFuer<Kjpt>(Filtertyp.AND, Operator.GroesserGleich, k => k.kjpt_lfdnr, _BonNr)
+                Filterkriterium.FilterkriteriumFuer<Kjpt>(Filtertyp.Und, Operator.GroesserGleich, k => k.kjpt_key_kast, _KeyKast),
+                Filterkriterium.FilterkriteriumFuer<Kjpt>(Filtertyp.Und, Operator.GroesserGleich, k => k.kjpt_lfdnr, _BonNr)
             };
 
             List<Filterkriterium> unterFilterkriterium1 = new List<Filterkriterium>() {
-                Filterkriterium.FilterkriteriumFuer<Kjpt>(Filtertyp.OR, Operator.GroesserGleich, k => k.kjpt_key_kast, _KeyKast),
+                Filterkriterium.FilterkriteriumFuer<Kjpt>(Filtertyp.Oder, Operator.GroesserGleich, k => k.kjpt_key_kast, _KeyKast),
                 new Filterkriterium()
                 {
-                    Filtertyp = Filtertyp.OR,
+                    Filtertyp = Filtertyp.Oder,
                     Operator = Operator.Gleich,
                     FilterListe = unterFilterkriterium2
                 }
             };
 
             return new List<Filterkriterium>() {
-                Filterkriterium.FilterkriteriumFuer<Kjpt>(Filtertyp.AND, Operator.Gleich, k => k.kjpt_mandant, _Mandant),
-                Filterkriterium.FilterkriteriumFuer<Kjpt>(Filtertyp.AND, Operator.Gleich, k => k.kjpt_key_fili, _KeyFili),
-                Filterkriterium.FilterkriteriumFuer<Kjpt>(Filtertyp.AND, Operator.Gleich, k => k.kjpt_kasse, _Kasse),
+                Filterkriterium.FilterkriteriumFuer<Kjpt>(Filtertyp.Und, Operator.Gleich, k => k.kjpt_mandant, _Mandant),
+                Filterkriterium.FilterkriteriumFuer<Kjpt>(Filtertyp.Und, Operator.Gleich, k => k.kjpt_key_fili, _KeyFili),
+                Filterkriterium.FilterkriteriumFuer<Kjpt>(Filtertyp.Und, Operator.Gleich, k => k.kjpt_kasse, _Kasse),
                 new Filterkriterium()
                 {
-                    Filtertyp = Filtertyp.AND,
+                    Filtertyp = Filtertyp.Und,
                     Operator = Operator.Gleich,
                     FilterListe = unterFilterkriterium1
                 }
@@ -100,7 +100,7 @@ namespace ElvoNex.Kasse
         protected override void _TrageAbweichungEin(Kjpt pos)
         {
             pos.kjpt_abweichung = true;
-            pos.Status = ElementStatus.Modified;
+            pos.Status = ElementStatus.GeaendertProgramm;
         }
 
         protected override FehlerObjekt _SpeichereAbweichungen(IList<Kjpt> abweichungen)

@@ -69,16 +69,16 @@ namespace Implementationen
 
             if (parameter.KeyFili > 0)
             {
-                list.Add(Filterkriterium.FilterkriteriumFuer<Kajs>(Filtertyp.UND, Operator.Gleich, k => k.kajs_key_fili, parameter.KeyFili));
+                list.Add(Filterkriterium.FilterkriteriumFuer<Kajs>(Filtertyp.Und, Operator.Gleich, k => k.kajs_key_fili, parameter.KeyFili));
             }
 
             if (parameter.KassenNr > 0)
             {
-                list.Add(Filterkriterium.FilterkriteriumFuer<Kajs>(Filtertyp.UND, Operator.Gleich, k => k.kajs_kasse, parameter.KassenNr));
+                list.Add(Filterkriterium.FilterkriteriumFuer<Kajs>(Filtertyp.Und, Operator.Gleich, k => k.kajs_kasse, parameter.KassenNr));
             }
 
-            list.Add(Filterkriterium.FilterkriteriumFuer<Kajs>(Filtertyp.UND, Operator.GroesserGleich, k => k.kajs_erstellung, parameter.DatumVon));
-            list.Add(Filterkriterium.FilterkriteriumFuer<Kajs>(Filtertyp.UND, Operator.KleinerAls, k => k.kajs_erstellung, parameter.DatumBis));
+            list.Add(Filterkriterium.FilterkriteriumFuer<Kajs>(Filtertyp.Und, Operator.GroesserGleich, k => k.kajs_erstellung, parameter.DatumVon));
+            list.Add(Filterkriterium.FilterkriteriumFuer<Kajs>(Filtertyp.Und, Operator.KleinerAls, k => k.kajs_erstellung, parameter.DatumBis));
 
             return list;
         }
@@ -114,11 +114,11 @@ namespace Implementationen
 
         private List<Filterkriterium> _ErstelleFilterAus(int keyFili, int kasse, int keyKast)
         {
-            var filterListe = Filterkriterium.FilterkriterienFuer(Filtertyp.UND, Operator.Gleich, "kajs_key_fili",
+            var filterListe = Filterkriterium.FilterkriterienFuer(Filtertyp.Und, Operator.Gleich, "kajs_key_fili",
                                                                   keyFili);
-            filterListe.Add(Filterkriterium.FilterkriteriumFuer(Filtertyp.UND, Operator.Gleich, "kajs_kasse",
+            filterListe.Add(Filterkriterium.FilterkriteriumFuer(Filtertyp.Und, Operator.Gleich, "kajs_kasse",
                                                                   kasse));
-            filterListe.Add(Filterkriterium.FilterkriteriumFuer(Filtertyp.UND, Operator.Gleich, "kajs_key_kast",
+            filterListe.Add(Filterkriterium.FilterkriteriumFuer(Filtertyp.Und, Operator.Gleich, "kajs_key_kast",
                                                                 keyKast));
             return filterListe;
         }

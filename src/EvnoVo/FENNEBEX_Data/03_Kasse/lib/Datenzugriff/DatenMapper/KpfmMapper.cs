@@ -2,7 +2,7 @@ namespace ElvoNex.Datenzugriff
 {
     using System.Data;
 
-    using ElvoNex.GlobaleDefinitionen;
+    using GlobaleDefinitionen;
 
     public class KpfmMapper : DatenMapper<Kpfm>, IKpfmMapper
     {
@@ -76,7 +76,7 @@ namespace ElvoNex.Datenzugriff
                                  kpfm_responsecode = this._ErmittleWert<string>(datensatz, "kpfm_responsecode"), 
                                  kpfm_status = this._ErmittleWert<byte>(datensatz, "kpfm_status"), 
                                  kpfm_editdat = this._ErmittleWert<System.DateTime>(datensatz, "kpfm_editdat"), 
-                                 Status = ElementStatus.Original
+                                 Status = ElementStatus.Unveraendert
                              };
             return result;
         }

@@ -2,7 +2,7 @@ namespace ElvoNex.Datenzugriff
 {
     using System.Data;
 
-    using ElvoNex.GlobaleDefinitionen;
+    using GlobaleDefinitionen;
 
     public class OptikMapper : DatenMapper<Optik>, IOptikMapper
     {
@@ -74,7 +74,7 @@ namespace ElvoNex.Datenzugriff
                                  opti_wert = this._ErmittleWert<string>(datensatz, "opti_wert"), 
                                  opti_editor = this._ErmittleWert<short>(datensatz, "opti_editor"), 
                                  opti_editdat = this._ErmittleWert<System.DateTime>(datensatz, "opti_editdat"), 
-                                 Status = ElementStatus.Original
+                                 Status = ElementStatus.Unveraendert
                              };
             return result;
         }
