@@ -13,3 +13,4 @@ namespace ElvoNex.Datenzugriff.Abfragen { }
 namespace ElvoNex.Datenbank.SqlClient { }
 namespace ElvoNex.Backend.Datenbank { }
 namespace GlobaleDefinitionen.Kasse { }
+namespace ElvoNex.Tools.Text { }

@@ -710,6 +710,8 @@ namespace GlobaleDefinitionen
       return _WandleInString<T>(feldname, wert);
     }
 
+    public string WandleInString(string feldname, string wert) => _WandleInString<string>(feldname, wert);
+
     private string _WandleInString<T>(string feldname, object wert)
     {
       string value;

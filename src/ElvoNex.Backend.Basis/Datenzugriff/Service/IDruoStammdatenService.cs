@@ -5,6 +5,7 @@ namespace GlobaleDefinitionen
     [ServiceContract]
     public interface IDruoStammdatenService: IImplementation<DruoStammdaten>
     {
+        [OperationContract]
         DruoStammdaten ErmittleStammdaten(ServerParameter serverParameter, int keyFili, byte kasse);
     }
 }

@@ -6,8 +6,10 @@ namespace GlobaleDefinitionen
     [ServiceContract]
     public interface IKajmService: IImplementation<Kajm>
     {
+        [OperationContract]
         FehlerObjekt SpeichereAbweichungen(ServerParameter serverParameter, IList<Kajm> abweichungen);
 
+        [OperationContract]
         FehlerObjekt SpeicherePruefsummen(ServerParameter serverParameter, IList<Kajm> liste);
     }
 }

@@ -6,6 +6,7 @@ namespace GlobaleDefinitionen
     [ServiceContract]
     public interface IKajoService: IImplementation<Kajo>
     {
+        [OperationContract]
         FehlerObjekt SpeichereAbweichungen(ServerParameter serverParameter, IList<Kajo> abweichungen);
     }
 }

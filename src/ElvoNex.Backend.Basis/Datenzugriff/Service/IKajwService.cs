@@ -6,8 +6,10 @@ namespace GlobaleDefinitionen
     [ServiceContract]
     public interface IKajwService: IImplementation<Kajw>
     {
+        [OperationContract]
         FehlerObjekt SpeichereAbweichungen(ServerParameter serverParameter, IList<Kajw> abweichungen);
 
+        [OperationContract]
         FehlerObjekt SpeicherePruefsummen(ServerParameter serverParameter, IList<Kajw> liste);
     }
 }

@@ -6,8 +6,10 @@ namespace GlobaleDefinitionen
     [ServiceContract]
     public interface IKajzService: IImplementation<Kajz>
     {
+        [OperationContract]
         FehlerObjekt SpeichereAbweichungen(ServerParameter serverParameter, IList<Kajz> abweichungen);
 
+        [OperationContract]
         FehlerObjekt SpeicherePruefsummen(ServerParameter serverParameter, IList<Kajz> liste);
     }
 }

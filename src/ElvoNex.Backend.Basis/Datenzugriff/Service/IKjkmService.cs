@@ -7,6 +7,7 @@ namespace GlobaleDefinitionen
     [ServiceContract]
     public interface IKjkmService: IImplementation<Kjkm>
     {
+        [OperationContract]
         ObservableCollection<Kjkm> HoleBelegKopfdaten(ServerParameter serverParameter, IList<Filterkriterium> filterkriterien);
     }
 }

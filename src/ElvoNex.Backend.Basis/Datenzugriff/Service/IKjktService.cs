@@ -6,8 +6,10 @@ namespace GlobaleDefinitionen
     [ServiceContract]
     public interface IKjktService: IImplementation<Kjkt>
     {
+        [OperationContract]
         FehlerObjekt SpeichereAbweichungen(ServerParameter serverParameter, IList<Kjkt> abweichungen);
 
+        [OperationContract]
         FehlerObjekt SpeicherePruefsummen(ServerParameter serverParameter, IList<Kjkt> liste);
     }
 }

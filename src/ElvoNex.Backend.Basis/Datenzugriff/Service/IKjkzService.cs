@@ -7,10 +7,13 @@ namespace GlobaleDefinitionen
     [ServiceContract]
     public interface IKjkzService: IImplementation<Kjkz>
     {
+        [OperationContract]
         ObservableCollection<Kjkz> HoleBelegdaten(ServerParameter serverParameter, IList<Filterkriterium> filterkriterien);
 
+        [OperationContract]
         FehlerObjekt SpeichereAbweichungen(ServerParameter serverParameter, IList<Kjkz> abweichungen);
 
+        [OperationContract]
         FehlerObjekt SpeicherePruefsummen(ServerParameter serverParameter, IList<Kjkz> liste);
     }
 }

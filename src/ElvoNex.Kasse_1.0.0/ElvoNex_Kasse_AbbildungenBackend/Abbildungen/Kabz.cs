@@ -106,6 +106,8 @@ namespace GlobaleDefinitionen
 		public decimal? kabz_kurs { get { return _kabz_kurs; } set { CheckPropertyChanged("kabz_kurs", ref _kabz_kurs, ref value); } }
 		private decimal? _kabz_mwst_betrag;
 		public decimal? kabz_mwst_betrag { get { return _kabz_mwst_betrag; } set { CheckPropertyChanged("kabz_mwst_betrag", ref _kabz_mwst_betrag, ref value); } }
+		private decimal? _kabz_mwst;
+		public decimal? kabz_mwst { get { return _kabz_mwst; } set { CheckPropertyChanged("kabz_mwst", ref _kabz_mwst, ref value); } }
 		private DateTime _kabz_anlagedatum;
 		public DateTime kabz_anlagedatum { get { return _kabz_anlagedatum; } set { CheckPropertyChanged("kabz_anlagedatum", ref _kabz_anlagedatum, ref value); } }
 		#region Error-Handling

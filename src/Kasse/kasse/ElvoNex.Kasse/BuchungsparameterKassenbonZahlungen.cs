@@ -1,4 +1,5 @@
 using ElvoNex.Datenzugriff;
+using GlobaleDefinitionen;
 using GlobaleDefinitionen.Kasse;
 
 namespace ElvoNex.Kasse

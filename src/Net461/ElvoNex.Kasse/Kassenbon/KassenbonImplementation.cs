@@ -6,7 +6,7 @@ using ElvoNex.Kasse;
 using ElvoNex.Kasse.Basis;
 using GlobaleDefinitionen;
 using GlobaleDefinitionen.Kasse;
-using Kabp = GlobaleDefinitionen.Kasse.Kabp;
+using Kabp = GlobaleDefinitionen.Kabp;
 
 namespace ElvoNex.Kasse
 {

@@ -1,0 +1,12 @@
+using System.ServiceModel;
+
+namespace GlobaleDefinitionen
+{
+    /// <summary>
+    /// Dienst der Kassenjournal Verkaeufe (kalv).
+    /// </summary>
+    [ServiceContract]
+    public interface IKalvService : IImplementation<Kalv>
+    {
+    }
+}

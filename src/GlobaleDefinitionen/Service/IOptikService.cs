@@ -1,0 +1,12 @@
+using System.ServiceModel;
+
+namespace GlobaleDefinitionen
+{
+    /// <summary>
+    /// Dienst der Optionen je Kasse (optik).
+    /// </summary>
+    [ServiceContract]
+    public interface IOptikService : IImplementation<Optik>
+    {
+    }
+}
