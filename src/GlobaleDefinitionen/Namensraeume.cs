@@ -14,3 +14,4 @@ namespace ElvoNex.Datenbank.SqlClient { }
 namespace ElvoNex.Backend.Datenbank { }
 namespace GlobaleDefinitionen.Kasse { }
 namespace ElvoNex.Tools.Text { }
+namespace ElvoNex.Schnittstellen { }
