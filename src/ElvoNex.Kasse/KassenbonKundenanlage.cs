@@ -40,11 +40,11 @@ namespace ElvoNex.Kasse
 			var erg = _ErmittleNeueWerteFuer(serverParameter, kunde);
 			if (_DieBuchungHatFehlerZurueckgegeben(erg))
 			{
-				return LogSchreiber.SchreibeLogEintragUndGebeFehlerObjektZurueck(serverParameter, erg.Buchungsfehler);
+				return ElvoNex.LogSchreiber.SchreibeLogEintragUndGebeFehlerObjektZurueck(serverParameter, erg.Buchungsfehler);
 			}
 			if (_EsIstKeinErgebnisZurueckgekommen(erg))
 			{
-				return LogSchreiber.SchreibeLogEintragUndGebeFehlerObjektZurueck(serverParameter, new FehlerObjekt(String.Format("Es wurde zu der Verbundnummer {0} kein Key gefunden.", kunde.kund_verbundnr)));
+				return ElvoNex.LogSchreiber.SchreibeLogEintragUndGebeFehlerObjektZurueck(serverParameter, new FehlerObjekt(String.Format("Es wurde zu der Verbundnummer {0} kein Key gefunden.", kunde.kund_verbundnr)));
 			}
 
 			_UebernehmeErmittelteWerte(kunde, erg);

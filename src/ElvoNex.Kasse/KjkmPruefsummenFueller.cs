@@ -9,7 +9,7 @@ namespace ElvoNex.Kasse
         {
         }
 
-        public KjkmPruefsummenFueller(IImplementation<Kjkm> service, Implementationen.IHashErzeuger hashErzeuger, Implementationen.IMemoryZipper memoryZipper, ILogSchreiberDatei logSchreiberDatei) : base(service, hashErzeuger, memoryZipper, logSchreiberDatei)
+        public KjkmPruefsummenFueller(IImplementation<Kjkm> service, global::Implementationen.IHashErzeuger hashErzeuger, global::Implementationen.IMemoryZipper memoryZipper, ILogSchreiberDatei logSchreiberDatei) : base(service, hashErzeuger, memoryZipper, logSchreiberDatei)
         {
         }
 

@@ -9,7 +9,7 @@ namespace ElvoNex.Kasse
         {
         }
 
-        public KjkzPruefsummenFueller(IImplementation<Kjkz> service, Implementationen.IHashErzeuger hashErzeuger, Implementationen.IMemoryZipper memoryZipper, ILogSchreiberDatei logSchreiberDatei) : base(service, hashErzeuger, memoryZipper, logSchreiberDatei)
+        public KjkzPruefsummenFueller(IImplementation<Kjkz> service, global::Implementationen.IHashErzeuger hashErzeuger, global::Implementationen.IMemoryZipper memoryZipper, ILogSchreiberDatei logSchreiberDatei) : base(service, hashErzeuger, memoryZipper, logSchreiberDatei)
         {
         }
 

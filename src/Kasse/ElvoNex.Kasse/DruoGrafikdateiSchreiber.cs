@@ -117,7 +117,7 @@ namespace ElvoNex.Kasse
 			}
 			catch (Exception ex)
 			{
-				LogSchreiber.SchreibeException(ex, serverParameter.UserId, "IPOS");
+				ElvoNex.LogSchreiber.SchreibeException(ex, serverParameter.UserId, "IPOS");
 				return false;
 			}
 		}
@@ -186,7 +186,7 @@ namespace ElvoNex.Kasse
 			{
 				if (!_DateiBasisOperationen.ExistiertDieDatei(quellDatei))
 				{
-					return LogSchreiber.SchreibeLogEintragUndGebeFehlerObjektZurueck(serverParameter, new FehlerObjekt(string.Format(StaticsResourcen.Resourcen["QuelldateiExistiertNicht"], quellDatei)));
+					return ElvoNex.LogSchreiber.SchreibeLogEintragUndGebeFehlerObjektZurueck(serverParameter, new FehlerObjekt(string.Format(StaticsResourcen.Resourcen["QuelldateiExistiertNicht"], quellDatei)));
 				}
 
 				if (!_VerzeichnisBasisOperationen.ExistiertDasVerzeichnis(verzeichnis))
@@ -202,7 +202,7 @@ namespace ElvoNex.Kasse
 			}
 			catch (Exception exception)
 			{
-				LogSchreiber.SchreibeLogEintrag(LogLevel.Error, string.Format("Quelldatei: {0}; Zieldatei: {1}", quellDatei, zielDatei), serverParameter.UserId, "IPOS", exception);
+				ElvoNex.LogSchreiber.SchreibeLogEintrag(LogLevel.Error, string.Format("Quelldatei: {0}; Zieldatei: {1}", quellDatei, zielDatei), serverParameter.UserId, "IPOS", exception);
 				fehlerObjekt.Add(StaticsResourcen.Resourcen["KeineGrafikFuerBonKopiert"]);
 			}
 

@@ -45,7 +45,7 @@ namespace ElvoNex.Kasse
             }
             catch (Exception ex)
             {
-                LogSchreiber.SchreibeException(ex, serverParameter.UserId, "IPOS");
+                ElvoNex.LogSchreiber.SchreibeException(ex, serverParameter.UserId, "IPOS");
                 result.Add(ex.Message);
             }
             

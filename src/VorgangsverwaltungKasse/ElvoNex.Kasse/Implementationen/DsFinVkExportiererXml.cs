@@ -223,7 +223,7 @@ namespace ElvoNex.Kasse.Implementationen
             try
             {
                 if (!_DateiBasisOperationen.ExistiertDieDateiImVerzeichnis(_Pfad, dateiname))
-                    _DateiBasisOperationen.SchreibeStringInDatei(_Pfad + @"\" + dateiname, inhalt);
+                    _DateiBasisOperationen.SchreibeStringInDatei(Path.Combine(_Pfad, dateiname), inhalt);
             }
             catch (Exception ex)
             {

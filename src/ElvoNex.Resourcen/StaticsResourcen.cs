@@ -1,0 +1,7 @@
+namespace ElvoNex.Resourcen
+{
+	public static class StaticsResourcen
+	{
+		public static IWinWaResourcenManager Resourcen { get; } = new WinWaResourcenManager();
+	}
+}

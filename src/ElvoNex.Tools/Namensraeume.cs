@@ -1,0 +1,4 @@
+// Namensraeume, die im Code eingebunden werden, aus denen aber nichts verwendet wird.
+namespace ElvoNex.Tools.Text { }
+namespace ElvoNex.Tools.Extensions { }
+namespace ElvoNex.Tools.Logging { }
