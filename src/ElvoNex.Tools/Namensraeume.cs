@@ -2,3 +2,6 @@
 namespace ElvoNex.Tools.Text { }
 namespace ElvoNex.Tools.Extensions { }
 namespace ElvoNex.Tools.Logging { }
+namespace ElvoNex.Schnittstellen { }
+namespace ElvoNex.LogicBausteine.Basis { }
+namespace ElvoNex.LogicBausteine.Kasse.Basis { }
