@@ -9,6 +9,10 @@ namespace ElvoNex.Datenzugriff
 	{
 		string ConnectionString { get; }
 
+		/// <summary>Der ADO.NET-Provider (invariant name), ueber den die Verbindungen erzeugt werden.</summary>
+		string ProviderName { get; }
+
+		/// <summary>Erzeugt eine neue, noch nicht geoeffnete Verbindung.</summary>
 		IDbConnection ErzeugeVerbindung();
 	}
 }

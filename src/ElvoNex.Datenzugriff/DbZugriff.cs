@@ -1,0 +1,50 @@
+using System;
+using System.Data;
+
+namespace ElvoNex.Datenzugriff
+{
+	/// <summary>
+	/// Zugriff auf eine Datenbank ueber eine ADO.NET-Provider-Factory.
+	/// </summary>
+	public class DbZugriff : IDbZugriff
+	{
+		public DbZugriff(string connectionString)
+			: this(connectionString, null)
+		{
+		}
+
+		/// <param name="connectionString">Die Verbindung.</param>
+		/// <param name="providerName">Der Provider; null: der eingestellte bzw. der zur Verbindung passende (<see cref="DbEinstellungen.ProviderFuer"/>).</param>
+		public DbZugriff(string connectionString, string providerName)
+		{
+			if (string.IsNullOrWhiteSpace(connectionString))
+				throw new ArgumentNullException(nameof(connectionString));
+			ConnectionString = connectionString;
+			ProviderName = string.IsNullOrWhiteSpace(providerName) ? DbEinstellungen.ProviderFuer(connectionString) : providerName;
+		}
+
+		/// <summary>Die Standardverbindung des Prozesses (Einstellung <see cref="DbEinstellungen.SchluesselVerbindung"/>).</summary>
+		public static IDbZugriff Standard
+		{
+			get { return new DbZugriff(DbEinstellungen.StandardVerbindung); }
+		}
+
+		public string ConnectionString { get; }
+
+		public string ProviderName { get; }
+
+		public IDbConnection ErzeugeVerbindung()
+		{
+			var verbindung = DbEinstellungen.HoleFactory(ProviderName).CreateConnection();
+			if (verbindung == null)
+				throw new InvalidOperationException($"Der Provider '{ProviderName}' erzeugt keine Verbindungen.");
+			verbindung.ConnectionString = ConnectionString;
+			return verbindung;
+		}
+
+		public override string ToString()
+		{
+			return ProviderName + ": " + ConnectionString;
+		}
+	}
+}
