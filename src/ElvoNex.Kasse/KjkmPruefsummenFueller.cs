@@ -5,11 +5,11 @@ namespace ElvoNex.Kasse
 
     public class KjkmPruefsummenFueller : PruefsummenFuellerBasis<Kjkm>, IBonPruefsummenFueller
     {
-        public KjkmPruefsummenFueller() : base(new Implementationen.KjkmImplementation())
+        public KjkmPruefsummenFueller() : base(new global::Implementationen.KjkmImplementation())
         {
         }
 
-        public KjkmPruefsummenFueller(IImplementation<Kjkm> service, Implementationen.IHashErzeuger hashErzeuger, Implementationen.IMemoryZipper memoryZipper, ILogSchreiberDatei logSchreiberDatei) : base(service, hashErzeuger, memoryZipper, logSchreiberDatei)
+        public KjkmPruefsummenFueller(IImplementation<Kjkm> service, global::Implementationen.IHashErzeuger hashErzeuger, global::Implementationen.IMemoryZipper memoryZipper, ILogSchreiberDatei logSchreiberDatei) : base(service, hashErzeuger, memoryZipper, logSchreiberDatei)
         {
         }
 
@@ -77,12 +77,12 @@ namespace ElvoNex.Kasse
 
         protected override FehlerObjekt _SpeicherePruefsummen(IList<Kjkm> liste)
         {
-            return ((Implementationen.KjkmImplementation)_Service).SpeicherePruefsummen(new ServerParameter(), liste);
+            return ((global::Implementationen.KjkmImplementation)_Service).SpeicherePruefsummen(new ServerParameter(), liste);
         }
 
         protected override FehlerObjekt _SpeichereAbweichungen(IList<Kjkm> abweichungen)
         {
-            return ((Implementationen.KjkmImplementation)_Service).SpeichereAbweichungen(new ServerParameter(), abweichungen);
+            return ((global::Implementationen.KjkmImplementation)_Service).SpeichereAbweichungen(new ServerParameter(), abweichungen);
         }
     }
 }

@@ -5,11 +5,11 @@ namespace ElvoNex.Kasse
 
     public class KjkzPruefsummenFueller : PruefsummenFuellerBasis<Kjkz>, IBonPruefsummenFueller
     {
-        public KjkzPruefsummenFueller() : base(new Implementationen.KjkzImplementation())
+        public KjkzPruefsummenFueller() : base(new global::Implementationen.KjkzImplementation())
         {
         }
 
-        public KjkzPruefsummenFueller(IImplementation<Kjkz> service, Implementationen.IHashErzeuger hashErzeuger, Implementationen.IMemoryZipper memoryZipper, ILogSchreiberDatei logSchreiberDatei) : base(service, hashErzeuger, memoryZipper, logSchreiberDatei)
+        public KjkzPruefsummenFueller(IImplementation<Kjkz> service, global::Implementationen.IHashErzeuger hashErzeuger, global::Implementationen.IMemoryZipper memoryZipper, ILogSchreiberDatei logSchreiberDatei) : base(service, hashErzeuger, memoryZipper, logSchreiberDatei)
         {
         }
 
@@ -50,7 +50,7 @@ namespace ElvoNex.Kasse
 
         protected override FehlerObjekt _SpeicherePruefsummen(IList<Kjkz> liste)
         {
-            return ((Implementationen.KjkzImplementation)_Service).SpeicherePruefsummen(new ServerParameter(), liste);
+            return ((global::Implementationen.KjkzImplementation)_Service).SpeicherePruefsummen(new ServerParameter(), liste);
         }
 
         protected override IList<Filterkriterium> _ErmittleFilterFuerPruefsummenvergleich()
@@ -82,7 +82,7 @@ namespace ElvoNex.Kasse
         
         protected override FehlerObjekt _SpeichereAbweichungen(IList<Kjkz> abweichungen)
         {
-            return ((Implementationen.KjkzImplementation)_Service).SpeichereAbweichungen(new ServerParameter(), abweichungen);
+            return ((global::Implementationen.KjkzImplementation)_Service).SpeichereAbweichungen(new ServerParameter(), abweichungen);
         }
     }
 }

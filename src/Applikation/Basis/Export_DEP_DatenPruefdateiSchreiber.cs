@@ -9,17 +9,17 @@ namespace ElvoNex.Kasse
 	public class DepDatenPruefdateiSchreiber : IDepDatenPruefdateiSchreiber
 	{
 		[NotNull] private readonly IDepDatenPruefdateiErsteller _DepDatenPruefdateiErsteller;
-		[NotNull] private readonly Implementationen.IVerzeichnisBasisOperationen _VerzeichnisBasisOperationen;
-		[NotNull] private readonly Implementationen.IDateiBasisOperationen _DateiBasisOperationen;
+		[NotNull] private readonly global::Implementationen.IVerzeichnisBasisOperationen _VerzeichnisBasisOperationen;
+		[NotNull] private readonly global::Implementationen.IDateiBasisOperationen _DateiBasisOperationen;
 		[NotNull] private readonly IDateiSchreiber _DateiSchreiber;
 		[NotNull] private System.Collections.Generic.IList<Kaut> _Kartendaten;
 		[NotNull] private string _Dateipfad;
 		[NotNull] internal Func<DateTime> _AktuellesDatum = () => DateTime.Now;
 
 		[UsedImplicitly]
-		public DepDatenPruefdateiSchreiber() : this(new DepDatenPruefdateiErsteller(), new Implementationen.VerzeichnisBasisOperationen(), new Implementationen.DateiBasisOperationen(), new DateiSchreiber()) { }
+		public DepDatenPruefdateiSchreiber() : this(new DepDatenPruefdateiErsteller(), new global::Implementationen.VerzeichnisBasisOperationen(), new global::Implementationen.DateiBasisOperationen(), new DateiSchreiber()) { }
 
-		public DepDatenPruefdateiSchreiber([NotNull] IDepDatenPruefdateiErsteller depDatenPruefdateiErsteller, [NotNull] Implementationen.IVerzeichnisBasisOperationen verzeichnisBasisOperationen, [NotNull] Implementationen.IDateiBasisOperationen dateiBasisOperationen, [NotNull] IDateiSchreiber dateiSchreiber)
+		public DepDatenPruefdateiSchreiber([NotNull] IDepDatenPruefdateiErsteller depDatenPruefdateiErsteller, [NotNull] global::Implementationen.IVerzeichnisBasisOperationen verzeichnisBasisOperationen, [NotNull] global::Implementationen.IDateiBasisOperationen dateiBasisOperationen, [NotNull] IDateiSchreiber dateiSchreiber)
 		{
 			_DepDatenPruefdateiErsteller = depDatenPruefdateiErsteller;
 			_VerzeichnisBasisOperationen = verzeichnisBasisOperationen;

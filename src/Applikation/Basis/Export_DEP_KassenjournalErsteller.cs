@@ -18,7 +18,7 @@ namespace ElvoNex.Kasse
 			set => _Fehler = value;
 		}
 
-		public DepKassenjournalErsteller() : this(new Implementationen.KabsImplementation(), new KajoExportDurchfuehrer()) { }
+		public DepKassenjournalErsteller() : this(new global::Implementationen.KabsImplementation(), new KajoExportDurchfuehrer()) { }
 		public DepKassenjournalErsteller([NotNull] IKabsService kabsService, [NotNull] IKajoExportDurchfuehrer kajoExportDurchfuehrer)
 		{
 			_KabsService = kabsService;

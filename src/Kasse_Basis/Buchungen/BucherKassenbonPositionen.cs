@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using ElvoNex.Datenzugriff;
 using GlobaleDefinitionen;
 using GlobaleDefinitionen.Kasse;
 using ElvoNex.Kasse.Buchungen.Positionen;

@@ -145,7 +145,7 @@ namespace ElvoNex.Kasse
 			return _VergleichePruefsummen(mandant, keyFili, kasse, kassenStart, string.Empty, "0", schluessel);
 		}
 
-		public bool VergleichePruefsummenFuerImport(string mandant, string keyFili, string kasse, string kassenStart, string bonNr, string id, string schluessel)
+		public bool VergleichePruefsummenFuerImport(string mandant, string keyFili, string kasse, string id, string kassenStart, string bonNr, string schluessel)
 		{
 			return _VergleichePruefsummen(mandant, keyFili, kasse, kassenStart, bonNr, id, schluessel);
 		}
