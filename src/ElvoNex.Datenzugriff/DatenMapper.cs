@@ -35,7 +35,7 @@ namespace ElvoNex.Datenzugriff
 		protected DatenMapper(IDbZugriff dbZugriff)
 		{
 			_Abfragen = new AbfragenAusfuehrer(dbZugriff);
-			_ListenVerarbeitung = new DatenMapperListenVerarbeitung<T>(() => Abfragen);
+			_ListenVerarbeitung = new DatenMapperListenVerarbeitung<T>(() => Abfragen, _Initialisiere);
 			AktuelleFehlermeldungen = new FehlerObjekt();
 			_DefiniereGenerierteSqlStatements();
 			_DefiniereZusaetzlicheSqlStatements();
@@ -228,9 +228,10 @@ namespace ElvoNex.Datenzugriff
 			return _FuehreSqlStatementAus(serverParameter, new IDataParameter[0], sql);
 		}
 
-		/// <summary>Fuehrt eine beliebige Anweisung aus und liest ihre Zeilen; Fehler werden gesammelt.</summary>
+		/// <summary>Fuehrt eine beliebige Anweisung aus und liest ihre Zeilen; die Fehlermeldungen gelten danach nur fuer diese Anweisung.</summary>
 		protected ObservableCollection<T> _FuehreSqlStatementAus(ServerParameter serverParameter, IDataParameter[] parameter, string sql)
 		{
+			AktuelleFehlermeldungen = new FehlerObjekt();
 			var ergebnis = new ObservableCollection<T>();
 			try
 			{

@@ -13,6 +13,7 @@ namespace ElvoNex.Datenzugriff
 	public class DatenMapperListenVerarbeitung<T> : IDatenMapperListenVerarbeitung<T>
 	{
 		private readonly Func<IAbfragenAusfuehrer> _Abfragen;
+		private readonly Action _BeimInitialisieren;
 		private readonly List<KeyValuePair<string, IDataParameter[]>> _Stapel = new List<KeyValuePair<string, IDataParameter[]>>();
 		private ServerParameter _ServerParameter;
 		private string _SqlStatement;
@@ -27,9 +28,11 @@ namespace ElvoNex.Datenzugriff
 		}
 
 		/// <param name="abfragen">Liefert den jeweils aktuellen Ausfuehrer (der eines Mappers kann wechseln).</param>
-		public DatenMapperListenVerarbeitung(Func<IAbfragenAusfuehrer> abfragen)
+		/// <param name="beimInitialisieren">Wird zu Beginn jeder Verarbeitung aufgerufen (der Mapper setzt dort seine Fehlermeldungen zurueck).</param>
+		public DatenMapperListenVerarbeitung(Func<IAbfragenAusfuehrer> abfragen, Action beimInitialisieren = null)
 		{
 			_Abfragen = abfragen;
+			_BeimInitialisieren = beimInitialisieren;
 			AktuelleFehlermeldungen = new FehlerObjekt();
 		}
 
@@ -45,6 +48,7 @@ namespace ElvoNex.Datenzugriff
 			_Stapel.Clear();
 			_AnzahlParameter = 0;
 			AktuelleFehlermeldungen = new FehlerObjekt();
+			_BeimInitialisieren?.Invoke();
 		}
 
 		public void Verarbeite(IDataParameter[] parameter)
