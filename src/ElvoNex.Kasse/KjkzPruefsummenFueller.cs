@@ -5,7 +5,7 @@ namespace ElvoNex.Kasse
 
     public class KjkzPruefsummenFueller : PruefsummenFuellerBasis<Kjkz>, IBonPruefsummenFueller
     {
-        public KjkzPruefsummenFueller() : base(new Implementationen.KjkzImplementation())
+        public KjkzPruefsummenFueller() : base(new global::Implementationen.KjkzImplementation())
         {
         }
 
@@ -50,7 +50,7 @@ namespace ElvoNex.Kasse
 
         protected override FehlerObjekt _SpeicherePruefsummen(IList<Kjkz> liste)
         {
-            return ((Implementationen.KjkzImplementation)_Service).SpeicherePruefsummen(new ServerParameter(), liste);
+            return ((global::Implementationen.KjkzImplementation)_Service).SpeicherePruefsummen(new ServerParameter(), liste);
         }
 
         protected override IList<Filterkriterium> _ErmittleFilterFuerPruefsummenvergleich()
@@ -82,7 +82,7 @@ namespace ElvoNex.Kasse
         
         protected override FehlerObjekt _SpeichereAbweichungen(IList<Kjkz> abweichungen)
         {
-            return ((Implementationen.KjkzImplementation)_Service).SpeichereAbweichungen(new ServerParameter(), abweichungen);
+            return ((global::Implementationen.KjkzImplementation)_Service).SpeichereAbweichungen(new ServerParameter(), abweichungen);
         }
     }
 }
