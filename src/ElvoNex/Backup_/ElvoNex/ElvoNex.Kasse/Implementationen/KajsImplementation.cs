@@ -100,7 +100,7 @@ namespace Implementationen
 
                 if (!String.IsNullOrEmpty(kassenId))
                 {
-                    kassenId.PasseClientIdAn();
+                    kassenId = kassenId.PasseClientIdAn();
                 }
 
                 return kassenId;

@@ -1,4 +1,4 @@
-namespace ElvoNex.Kasse
+namespace ElvoNex
 {
 	/// <summary>
 	/// Erweiterungen fuer die Kassen-ID der DSFinV-K.
