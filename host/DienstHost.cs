@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.ServiceModel;
+using System.Xml;
 
 namespace ElvoNex.Kasse.Host
 {
@@ -40,12 +41,18 @@ namespace ElvoNex.Kasse.Host
 				foreach (var vertrag in ErmittleVertraege(implementation))
 				{
 					var adresse = AdresseFuer(Basisadresse, vertrag);
-					host.AddServiceEndpoint(vertrag, new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue }, adresse);
+					host.AddServiceEndpoint(vertrag, ErstelleBinding(), adresse);
 					Adressen.Add(adresse);
 				}
 				host.Open();
 				_Hosts.Add(host);
 			}
+		}
+
+		/// <summary>Die Bindung der Endpunkte (auch fuer Clients): grosse Nachrichten, z.B. Bon-Grafiken.</summary>
+		public static BasicHttpBinding ErstelleBinding()
+		{
+			return new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue, ReaderQuotas = XmlDictionaryReaderQuotas.Max };
 		}
 
 		/// <summary>Jede oeffentliche Klasse der Bibliothek, die einen Dienstvertrag implementiert.</summary>

@@ -29,7 +29,7 @@ namespace ElvoNex.Kasse.Tests
 INSERT INTO dbo.kaut (kaut_mandant, kaut_key_fili, kaut_kasse, kaut_karte, kaut_aes) VALUES (1, 7, 3, 1, 'b')");
 				host.Oeffne();
 
-				var fabrik = new ChannelFactory<IKautService>(new BasicHttpBinding(), DienstHost.AdresseFuer(host.Basisadresse, typeof(IKautService)));
+				var fabrik = new ChannelFactory<IKautService>(DienstHost.ErstelleBinding(), DienstHost.AdresseFuer(host.Basisadresse, typeof(IKautService)));
 				try
 				{
 					var dienst = fabrik.CreateChannel();
