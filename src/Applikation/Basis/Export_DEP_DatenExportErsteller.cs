@@ -162,7 +162,7 @@ namespace ElvoNex.Kasse
 		}
 		private string _FormatiereBelegeKomplettFuer(DepDatenGruppierung gruppierung)
 		{
-			var belegeKomplettZeile = "\r\n      \"Belege-komplett\": [";
+			var belegeKomplettZeile = ",\r\n      \"Belege-komplett\": [";
 			belegeKomplettZeile += _FormatiereSignaturenMitVerkaufsdatenFuer(gruppierung);
 			belegeKomplettZeile += "\r\n      ]";
 			return belegeKomplettZeile;
