@@ -216,6 +216,7 @@ ORDER BY opti_mandant, opti_pcname";
                 _FuegeElementHinzu(ergebnisliste, element);
                 gespeichertesElement = element;
             }
+            if (datensatz["Artikelnummer"] is System.DBNull) return;
             _FuegePositionHinzu(datensatz, gespeichertesElement);
         }
 
