@@ -72,6 +72,7 @@ namespace Implementationen
                 for (var i = 0; i < gutscheine.Anzahl; i++)
                 {
                     var gutscheinZumErstellen = new Guts();
+                    gutscheinZumErstellen.guts_mandant = parameter.Mandant;
                     gutscheinZumErstellen.guts_betrag_erstellt = gutscheine.Wert;
                     gutscheinZumErstellen.guts_erzeugt = DateTime.Now;
                     gutscheinZumErstellen.guts_erzeugt_von = 0;
