@@ -37,7 +37,7 @@ namespace ElvoNex.Kasse
 
 			foreach (Druo druo in liste)
 			{
-				if (druo.bkgrafik.Contains("[LOESCHEN]"))
+				if (!string.IsNullOrEmpty(druo.bkgrafik) && druo.bkgrafik.Contains("[LOESCHEN]"))
 				{
 					_LoescheBild(serverParameter, druo.bkgrafik.Replace(" [LOESCHEN]", ""));
 					druo.bkgrafik = string.Empty;
@@ -57,7 +57,7 @@ namespace ElvoNex.Kasse
 					}
 				}
 
-				if (druo.bsgrafik.Contains("[LOESCHEN]"))
+				if (!string.IsNullOrEmpty(druo.bsgrafik) && druo.bsgrafik.Contains("[LOESCHEN]"))
 				{
 					_LoescheBild(serverParameter, druo.bsgrafik.Replace(" [LOESCHEN]", ""));
 					druo.bsgrafik = string.Empty;
@@ -100,7 +100,7 @@ namespace ElvoNex.Kasse
 				}
 				else
 				{
-					_VerzeichnisBasisOperationen.LoescheAusVerzeichnis(verzeichnisname, "*.*");
+					_VerzeichnisBasisOperationen.LoescheAusVerzeichnis(verzeichnisname, dateiname);
 				}
 
 				verzeichnisname = Path.Combine(verzeichnisname, dateiname);
@@ -195,7 +195,7 @@ namespace ElvoNex.Kasse
 				}
 				else
 				{
-					_VerzeichnisBasisOperationen.LoescheAusVerzeichnis(verzeichnis, "*.*");
+					_VerzeichnisBasisOperationen.LoescheAusVerzeichnis(verzeichnis, Path.GetFileName(zielDatei));
 				}
 
 				_DateiBasisOperationen.DateiKopieren(quellDatei, zielDatei);
