@@ -7,5 +7,7 @@ namespace ElvoNex.Kasse.Datenzugriff
     public interface IDsFinVkExportMapperTse: IDatenMapper<DsFinVkExportTse>
     {
         FehlerObjekt ErmittleUndSchreibeDaten(IDsFinVkParameter exportParameter, string tabellenname);
+
+        int AnzahlSpaltenMax { get; }
     }
 }
