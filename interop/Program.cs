@@ -19,6 +19,7 @@ namespace ElvoNex.Kasse.InterOp.Beispiel
   tagesabschluss-schreiben mandant keyFili kasse kassenStart schluessel dsFinVkAktiv(1/0)
   tagesabschluss-vergleichen mandant keyFili kasse kassenStart schluessel
   journal                  keyFili kasse datumVon datumBis exportDatei dezimalTrennzeichen exportiereBonText(1/0) schluessel
+  paket                    keyFili kassenNr datumVon datumBis dateiname dateipfad dezimaltrennzeichen exportiereBonText(1/0)
   dep                      mandant keyFili kasse datumVon datumBis ordner journalDatei mitVerkaufsdaten(1/0)
   dep-quartal              mandant keyFili kasse datumBis ordner journalDatei mitVerkaufsdaten(1/0)
 Datumswerte im Format yyyy-MM-dd.";
@@ -49,6 +50,18 @@ Datumswerte im Format yyyy-MM-dd.";
 				case "journal":
 					var journal = new KajoExportDurchfuehrer();
 					return _Antwort(journal.Exportiere(a[0], a[1], a[2], a[3], a[4], a[5], a[6], a[7]), journal.Fehler);
+				case "paket":
+					return _Antwort(new global::Implementationen.ExportKassenjournalDurchfuehrer().Exportiere(new ExportKassenJournal
+					{
+						KeyFili = int.Parse(a[0]),
+						KassenNr = byte.Parse(a[1]),
+						DatumVon = _Datum(a[2]),
+						DatumBis = _Datum(a[3]),
+						Dateiname = a[4],
+						Dateipfad = a[5],
+						Dezimaltrennzeichen = a[6],
+						ExportiereBonText = a[7] == "1"
+					}));
 				case "dep":
 				case "dep-quartal":
 					return _Dep(werte[0] == "dep-quartal", a);
