@@ -58,6 +58,7 @@ FROM dbo.{0} AS Starts
 
         protected override void _ErmittleUndSchreibe(IDsFinVkParameter exportParameter, string tabellenname)
         {
+            _DefiniereGenerierteSqlStatements();
             _SqlSelectAlle = string.Format(_SqlSelectAlle, tabellenname);
             var liste = HoleAlle(exportParameter.ServerParameter);
             if (liste.Count == 0)

@@ -62,6 +62,7 @@ WHERE kajo.PosArt IN ('Leihgabe plus', 'Leihgabe minus', 'Reservierung', 'Retour
 
         protected override void _ErmittleUndSchreibe(IDsFinVkParameter exportParameter, string tabellenname)
         {
+            _DefiniereGenerierteSqlStatements();
             _SqlSelectAlle = string.Format(_SqlSelectAlle, tabellenname);
             var result = HoleAlle(exportParameter.ServerParameter);            
 

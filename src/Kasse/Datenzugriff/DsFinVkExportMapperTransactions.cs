@@ -83,6 +83,7 @@ JOIN dbo.kjkt WITH (NOLOCK)
 
         protected override void _ErmittleUndSchreibe(IDsFinVkParameter exportParameter, string tabellenname)
         {
+            _DefiniereGenerierteSqlStatements();
             _SqlSelectAlle = string.Format(_SqlSelectAlle, tabellenname);
             
             if (HoleAlle(exportParameter.ServerParameter).Count == 0)

@@ -100,6 +100,7 @@ FROM dbo.{0} AS Starts
 
         protected override void _ErmittleUndSchreibe(IDsFinVkParameter exportParameter, string tabellenname)
         {
+            _DefiniereGenerierteSqlStatements();
             _SqlSelectAlle = string.Format(_SqlSelectAlle, tabellenname);
             var exportTseListe = HoleAlle(exportParameter.ServerParameter);
             if (exportTseListe != null && exportTseListe.Count > 0)
