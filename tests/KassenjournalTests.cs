@@ -77,18 +77,71 @@ INSERT INTO dbo.fili (fili_mandant, fili_key_fili, fili_fili, fili_bez) VALUES (
 		}
 
 		[Fact]
-		public void Ein_Zeitraum_ohne_Zeilen_ergibt_kein_Journal_und_keinen_Fehler()
+		public void Ein_Zeitraum_ohne_Zeilen_ergibt_weder_Journal_noch_Paket_und_keinen_Fehler()
 		{
 			using (var db = new TestDatenbank())
 			{
 				_LegeJournalAn(db);
+				_LegeOptionenUndFilialeAn(db, db.Ordner);
 				var datei = Path.Combine(db.Ordner, "export", "journal.csv");
 
 				var journal = new KajoExportDurchfuehrer();
 				Assert.True(journal.Exportiere("7", "1", "2024-04-01", "2024-04-30", datei, ",", "1", "geheim"));
-
 				Assert.False(journal.Fehler.HatFehler());
 				Assert.False(File.Exists(datei));
+
+				var paket = _Paket(1, "2024-04-30");
+				paket.DatumVon = new DateTime(2024, 4, 1);
+				var fehler = new ExportKassenJournalImplementation().Exportiere(new ServerParameter { Mandant = 1 }, paket);
+				Assert.False(fehler.HatFehler(), fehler.ToString());
+				Assert.Null(fehler.EingefuegterSchluessel);
+				Assert.Empty(Directory.GetFileSystemEntries(db.Ordner, "Kassenjournal*"));
+			}
+		}
+
+		[Fact]
+		public void Das_Paket_des_IPOS_liegt_mit_dem_Journal_der_Kasse_als_zip_im_angegebenen_Pfad()
+		{
+			using (var db = new TestDatenbank())
+			{
+				_LegeJournalAn(db);
+				_LegeOptionenUndFilialeAn(db, Path.Combine(db.Ordner, "nicht-benutzt"));
+				var paket = _Paket(2, "2024-03-04");
+				paket.Dateipfad = Path.Combine(db.Ordner, "transfer");
+
+				var fehler = new ExportKassenJournalImplementation().Exportiere(new ServerParameter { Mandant = 1, UserId = "test" }, paket);
+
+				Assert.False(fehler.HatFehler(), fehler.ToString());
+				var zip = Assert.Single(Directory.GetFiles(paket.Dateipfad, "*.zip"));
+				Assert.Equal(zip, fehler.EingefuegterSchluessel);
+				Assert.StartsWith("Kassenjournal.107.2.", Path.GetFileName(zip));
+				Assert.True(File.Exists(Path.Combine(zip.Substring(0, zip.Length - 4), "Kassenjournal", "journal.csv")));
+				using (var archiv = ZipFile.OpenRead(zip))
+				using (var leser = new StreamReader(Assert.Single(archiv.Entries, e => e.FullName == "Kassenjournal/journal.csv").Open()))
+				{
+					var zeilen = leser.ReadToEnd().Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+					Assert.Equal(9, zeilen.Length);
+					Assert.All(zeilen.Skip(1).Take(6), z => Assert.Equal("2", z.Split(';')[4]));
+				}
+			}
+		}
+
+		[Fact]
+		public void Die_Kasse_exportiert_mit_leeren_ServerParametern_in_den_Transferpfad_der_Optionen()
+		{
+			using (var db = new TestDatenbank())
+			{
+				_LegeJournalAn(db);
+				var transfer = Path.Combine(db.Ordner, "transfer");
+				_LegeOptionenUndFilialeAn(db, transfer);
+
+				Assert.True(new ExportKassenjournalDurchfuehrer().Exportiere(_Paket(1, "2024-03-04")));
+
+				var zip = Assert.Single(Directory.GetFiles(transfer, "Kassenjournal.107.1.*.zip"));
+				using (var archiv = ZipFile.OpenRead(zip))
+				{
+					Assert.Equal("Kassenjournal/journal.csv", Assert.Single(archiv.Entries).FullName);
+				}
 			}
 		}
 	}
