@@ -26,17 +26,6 @@ namespace ElvoNex.Kasse.Implementationen
         {
         }
 
-        public DsFinVkCashpointclosingSchreiber(
-            ICsvWandler<DsFinVkExportStammdaten, DsFinVkCashpointclosingCsv> csvExportWandler,
-            ICsvExportSatzErsteller<DsFinVkCashpointclosingCsv> csvExportSatzErsteller,
-            IVerzeichnisBasisOperationen verzeichnisBasisOperationen,
-            IDateiBasisOperationen dateiBasisOperationen, IDateiSchreiber dateiSchreiber,
-            IDateiZipper dateiZipper)
-            : base(csvExportWandler, csvExportSatzErsteller, verzeichnisBasisOperationen,
-                dateiBasisOperationen, dateiSchreiber, dateiZipper)
-        {
-        }
-
         #region Implementierung IDsFinVkExportSchreiberStammdaten
 
         public void InitialisiereCsvExport(string pfad, string dezimalTrennzeichen,

@@ -30,18 +30,6 @@ namespace ElvoNex.Kasse.Implementationen
             _Dateiname = tabelle + ".csv";
         }
 
-        public DsFinVkLeerSchreiber(string tabelle,
-            ICsvWandler<DsFinVkExportLeer, DsFinVkLeerCsv> csvExportWandler,
-            ICsvExportSatzErsteller<DsFinVkLeerCsv> csvExportSatzErsteller,
-            IVerzeichnisBasisOperationen verzeichnisBasisOperationen,
-            IDateiBasisOperationen dateiBasisOperationen, IDateiSchreiber dateiSchreiber,
-            IDateiZipper dateiZipper)
-            : base(csvExportWandler, csvExportSatzErsteller, verzeichnisBasisOperationen,
-                dateiBasisOperationen, dateiSchreiber, dateiZipper)
-        {
-            _Dateiname = tabelle + ".csv";
-        }
-
         #region Implementierung IDsFinVkExportSchreiber
 
         public void InitialisiereCsvExport(string pfad, string dezimalTrennzeichen,

@@ -26,17 +26,6 @@ namespace ElvoNex.Kasse.Implementationen
         {
         }
 
-        public DsFinVkLinesSchreiber(
-            ICsvWandler<DsFinVkExportBeleg, DsFinVkLinesCsv> csvExportWandler,
-            ICsvExportSatzErsteller<DsFinVkLinesCsv> csvExportSatzErsteller,
-            IVerzeichnisBasisOperationen verzeichnisBasisOperationen,
-            IDateiBasisOperationen dateiBasisOperationen, IDateiSchreiber dateiSchreiber,
-            IDateiZipper dateiZipper)
-            : base(csvExportWandler, csvExportSatzErsteller, verzeichnisBasisOperationen,
-                dateiBasisOperationen, dateiSchreiber, dateiZipper)
-        {
-        }
-
         #region Implementierung IDsFinVkExportSchreiberBelege
 
         public void InitialisiereCsvExport(string pfad, string dezimalTrennzeichen,

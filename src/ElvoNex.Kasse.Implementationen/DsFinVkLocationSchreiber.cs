@@ -25,17 +25,6 @@ namespace ElvoNex.Kasse.Implementationen
         {
         }
 
-        public DsFinVkLocationSchreiber(
-            ICsvWandler<DsFinVkExportStammdaten, DsFinVkLocationCsv> csvExportWandler,
-            ICsvExportSatzErsteller<DsFinVkLocationCsv> csvExportSatzErsteller,
-            IVerzeichnisBasisOperationen verzeichnisBasisOperationen,
-            IDateiBasisOperationen dateiBasisOperationen, IDateiSchreiber dateiSchreiber,
-            IDateiZipper dateiZipper)
-            : base(csvExportWandler, csvExportSatzErsteller, verzeichnisBasisOperationen,
-                dateiBasisOperationen, dateiSchreiber, dateiZipper)
-        {
-        }
-
         #region Implementierung IDsFinVkExportSchreiberStammdaten
 
         public void InitialisiereCsvExport(string pfad, string dezimalTrennzeichen,

@@ -27,17 +27,6 @@ namespace ElvoNex.Kasse.Implementationen
         {
         }
 
-        public DsFinVkReferencesSchreiber(
-            ICsvWandler<DsFinVkReferences, DsFinVkReferencesCsv> csvExportWandler,
-            ICsvExportSatzErsteller<DsFinVkReferencesCsv> csvExportSatzErsteller,
-            IVerzeichnisBasisOperationen verzeichnisBasisOperationen,
-            IDateiBasisOperationen dateiBasisOperationen, IDateiSchreiber dateiSchreiber,
-            IDateiZipper dateiZipper)
-            : base(csvExportWandler, csvExportSatzErsteller, verzeichnisBasisOperationen,
-                dateiBasisOperationen, dateiSchreiber, dateiZipper)
-        {
-        }
-
         #region Implementierung IDsFinVkExportSchreiber
 
         public void InitialisiereCsvExport(string pfad, string dezimalTrennzeichen,

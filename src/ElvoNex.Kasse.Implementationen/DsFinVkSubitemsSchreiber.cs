@@ -26,17 +26,6 @@ namespace ElvoNex.Kasse.Implementationen
         {
         }
 
-        public DsFinVkSubitemsSchreiber(
-            ICsvWandler<DsFinVkExportBeleg, DsFinVkSubitemsCsv> csvExportWandler,
-            ICsvExportSatzErsteller<DsFinVkSubitemsCsv> csvExportSatzErsteller,
-            IVerzeichnisBasisOperationen verzeichnisBasisOperationen,
-            IDateiBasisOperationen dateiBasisOperationen, IDateiSchreiber dateiSchreiber,
-            IDateiZipper dateiZipper)
-            : base(csvExportWandler, csvExportSatzErsteller, verzeichnisBasisOperationen,
-                dateiBasisOperationen, dateiSchreiber, dateiZipper)
-        {
-        }
-
         #region Implementierung IDsFinVkExportSchreiberBelege
 
         public void InitialisiereCsvExport(string pfad, string dezimalTrennzeichen,
