@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using ElvoNex.Kasse.Abbildungen;
+using ElvoNex.Kasse.Datenzugriff;
 using GlobaleDefinitionen;
 
 namespace ElvoNex.Kasse.Implementationen
@@ -21,24 +22,38 @@ namespace ElvoNex.Kasse.Implementationen
 
         public DsFinVkExportErsteller()
             : this(new DsFinVkTabellenErstellerKast(),
-                   new List<IDsFinVkExportierer>
-                   {
-                       new DsFinVkExportiererStammdaten(),
-                       new DsFinVkExportiererLeer(),
-                       new DsFinVkExportiererUst(),
-                       new DsFinVkExportiererBusinesscases(),
-                       new DsFinVkExportiererZahlart(),
-                       new DsFinVkExportiererWaehrungen(),
-                       new DsFinVkExportiererTransactions(),
-                       new DsFinVkExportiererBonkopfUst(),
-                       new DsFinVkExportiererDatapayment(),
-                       new DsFinVkExportiererReferences(),
-                       new DsFinVkExportiererTransactionsTse(),
-                       new DsFinVkExportiererBelege(),
-                       new DsFinVkExportiereTseLogs()
-                   },
+                   _ErstelleExportierer(),
                    new DsFinVkExportiererTse(), new DsFinVkExportiererXml())
         {
+        }
+
+        private static IList<IDsFinVkExportierer> _ErstelleExportierer()
+        {
+            var stammdaten = new DsFinVkExportMapperStammdaten();
+            var leer = new DsFinVkExportMapperLeer();
+            var businesscases = new DsFinVkExportMapperBusinesscases();
+            var zahlart = new DsFinVkExportMapperZahlart();
+            var waehrungen = new DsFinVkExportMapperWaehrungen();
+            var transactions = new DsFinVkExportMapperTransactions();
+            var datapayment = new DsFinVkExportMapperDatapayment();
+            var references = new DsFinVkExportMapperReferences();
+            var belege = new DsFinVkExportMapperBelege();
+            return new List<IDsFinVkExportierer>
+            {
+                new DsFinVkExportiererFuerMapper<DsFinVkExportStammdaten>(stammdaten, stammdaten.ErmittleUndSchreibeDaten, "die Stammdaten"),
+                new DsFinVkExportiererFuerMapper<DsFinVkExportLeer>(leer, leer.ErmittleUndSchreibeDaten, "die nicht geführten Tabellen"),
+                new DsFinVkExportiererUst(),
+                new DsFinVkExportiererFuerMapper<DsFinVkExportBusinesscases>(businesscases, businesscases.ErmittleUndSchreibeDaten, "die Geschäftsvorfälle"),
+                new DsFinVkExportiererFuerMapper<DsFinVkExportZahlart>(zahlart, zahlart.ErmittleUndSchreibeDaten, "die Zahlarten"),
+                new DsFinVkExportiererFuerMapper<DsFinVkExportWaehrungen>(waehrungen, waehrungen.ErmittleUndSchreibeDaten, "die Währungen"),
+                new DsFinVkExportiererFuerMapper<DsFinVkExportTransactions>(transactions, transactions.ErmittleUndSchreibeDaten, "die Bonköpfe"),
+                new DsFinVkExportiererBonkopfUst(),
+                new DsFinVkExportiererFuerMapper<DsFinVkExportDatapayment>(datapayment, datapayment.ErmittleUndSchreibeDaten, "die Zahlarten der Bons"),
+                new DsFinVkExportiererFuerMapper<DsFinVkReferences>(references, references.ErmittleUndSchreibeDaten, "die Referenzen"),
+                new DsFinVkExportiererTransactionsTse(),
+                new DsFinVkExportiererFuerMapper<DsFinVkExportBeleg>(belege, belege.ErmittleUndSchreibeDaten, "die Bonpositionen"),
+                new DsFinVkExportiereTseLogs()
+            };
         }
 
         public DsFinVkExportErsteller(IDsFinVkTabellenErstellerKast tabellenErstellerKast,

@@ -1,23 +1,18 @@
-using System;
-using ElvoNex.Datenzugriff;
 using ElvoNex.Kasse.Abbildungen;
 using ElvoNex.Kasse.Datenzugriff;
-using GlobaleDefinitionen;
 
 namespace ElvoNex.Kasse.Implementationen
 {
-    public class DsFinVkExportiererTse : IDsFinVkExportierer
+    public class DsFinVkExportiererTse : DsFinVkExportiererFuerMapper<DsFinVkExportTse>
     {
-        private const string _FehlermeldungExportierer =
-              "DSFinV-K: Fehler beim Erstellen der Exportdateien für die TSE.";
         private readonly IDsFinVkExportMapperTse _DsFinVkExportMapperTse;
 
-        private IDbZugriff _DbZugriff;
         public DsFinVkExportiererTse() : this(new DsFinVkExportMapperTse())
         {
         }
 
         public DsFinVkExportiererTse(IDsFinVkExportMapperTse dsFinVkExportMapperTse)
+            : base(dsFinVkExportMapperTse, dsFinVkExportMapperTse.ErmittleUndSchreibeDaten, "die TSE")
         {
             _DsFinVkExportMapperTse = dsFinVkExportMapperTse;
         }
@@ -26,35 +21,6 @@ namespace ElvoNex.Kasse.Implementationen
         public int AnzahlSpaltenMax
         {
             get { return _DsFinVkExportMapperTse.AnzahlSpaltenMax; }
-        }
-
-        public void Initialisiere(IDbZugriff dbZugriff)
-        {
-            _DbZugriff = dbZugriff;
-            _Initialisiere();
-        }
-
-        public FehlerObjekt Exportiere(IDsFinVkParameter exportParameter, 
-            string tabellenname)
-        {
-            try
-            {
-                return _DsFinVkExportMapperTse.ErmittleUndSchreibeDaten(exportParameter, 
-                    tabellenname);
-            }
-            catch (Exception ex)
-            {
-                LogSchreiber.Schreibe(_FehlermeldungExportierer + " " + ex.Message);
-                return new FehlerObjekt(ex.Message, _FehlermeldungExportierer);
-            }
-        }
-
-        private void _Initialisiere()
-        {
-            if (_DsFinVkExportMapperTse != null)
-            {
-                _DsFinVkExportMapperTse.InitialisiereMapper(_DbZugriff);
-            }
         }
     }
 }
