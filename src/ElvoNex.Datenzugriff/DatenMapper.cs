@@ -325,7 +325,8 @@ namespace ElvoNex.Datenzugriff
 
 		private void _FuegeFehlerHinzu(string meldung)
 		{
-			_ErweitereAktuelleFehlermeldungenUm(new FehlerObjekt());
+			if (AktuelleFehlermeldungen == null)
+				AktuelleFehlermeldungen = new FehlerObjekt();
 			AktuelleFehlermeldungen.Add(new Fehler { Fehlermeldung = meldung, Anzeigetext = meldung, ImplementationsTyp = GetType().Name });
 		}
 
