@@ -45,10 +45,5 @@ namespace ElvoNex.Datenzugriff
 		public DataRowVersion SourceVersion { get; set; }
 
 		public object Value { get; set; }
-
-		public override string ToString()
-		{
-			return ParameterName + "=" + Value;
-		}
 	}
 }

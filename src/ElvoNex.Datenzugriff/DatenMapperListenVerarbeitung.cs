@@ -22,11 +22,6 @@ namespace ElvoNex.Datenzugriff
 		private int _MaxVersuche = 1;
 		private int _AnzahlParameter;
 
-		public DatenMapperListenVerarbeitung(IAbfragenAusfuehrer abfragen)
-			: this(() => abfragen)
-		{
-		}
-
 		/// <param name="abfragen">Liefert den jeweils aktuellen Ausfuehrer (der eines Mappers kann wechseln).</param>
 		/// <param name="beimInitialisieren">Wird zu Beginn jeder Verarbeitung aufgerufen (der Mapper setzt dort seine Fehlermeldungen zurueck).</param>
 		public DatenMapperListenVerarbeitung(Func<IAbfragenAusfuehrer> abfragen, Action beimInitialisieren = null)

@@ -7,11 +7,6 @@ namespace ElvoNex.Datenzugriff
 	/// </summary>
 	public interface IDbZugriff
 	{
-		string ConnectionString { get; }
-
-		/// <summary>Der ADO.NET-Provider (invariant name), ueber den die Verbindungen erzeugt werden.</summary>
-		string ProviderName { get; }
-
 		/// <summary>Erzeugt eine neue, noch nicht geoeffnete Verbindung.</summary>
 		IDbConnection ErzeugeVerbindung();
 	}

@@ -17,11 +17,6 @@ namespace ElvoNex.Datenzugriff
 		{
 		}
 
-		protected SpAusfuehrerMitErgebnis(IAbfragenAusfuehrer ausfuehrer)
-			: base(ausfuehrer)
-		{
-		}
-
 		protected abstract TErgebnis _ErzeugeRueckgabewert(IList<TDaten> liste);
 
 		protected abstract TDaten _ErzeugeDatenObjektAus(IDataRecord datensatz);

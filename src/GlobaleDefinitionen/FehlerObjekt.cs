@@ -22,11 +22,6 @@ namespace GlobaleDefinitionen
 		public string ImplementationsTyp { get; set; }
 
 		public FehlerNummer FehlerNr { get; set; }
-
-		public override string ToString()
-		{
-			return Fehlermeldung;
-		}
 	}
 
 	/// <summary>
