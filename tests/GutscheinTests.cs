@@ -61,6 +61,26 @@ namespace ElvoNex.Kasse.Tests
 		}
 
 		[Fact]
+		public void Ein_Gutschein_mit_negativem_Betrag_und_vor_dem_Beginn_endender_Gueltigkeit_wird_nicht_gespeichert()
+		{
+			using (var db = new TestDatenbank())
+			{
+				db.FuehreAus(_OffenerGutschein("GS1", 2));
+				var dienst = new GutsImplementation();
+				var gutschein = dienst.Hole(_Kasse, "GS1");
+				gutschein.guts_betrag_erstellt = -5m;
+				gutschein.guts_gueltig_von = new DateTime(2026, 2, 1);
+				gutschein.guts_gueltig_bis = new DateTime(2026, 1, 31);
+				gutschein.Status = ElementStatus.Geaendert;
+
+				var fehler = dienst.Speichere(_Kasse, gutschein);
+
+				Assert.Equal(2, fehler.Fehlermeldungen.Count(f => f.Fehlermeldung.StartsWith("Gutschein mit Nummer GS1 ")));
+				Assert.Equal(25m, Convert.ToDecimal(db.Wert("SELECT guts_Betrag_erstellt FROM dbo.guts WHERE guts_nummer = 'GS1'")));
+			}
+		}
+
+		[Fact]
 		public void Die_Reservierung_gibt_jeden_offenen_Gutschein_der_Kasse_nur_einmal_heraus()
 		{
 			using (var db = new TestDatenbank())
