@@ -126,21 +126,25 @@ INSERT INTO dbo.fili (fili_mandant, fili_key_fili, fili_fili, fili_bez) VALUES (
 			}
 		}
 
+		/// <summary>Alle Zeilen (Journal, Abschluesse, DSFinV-K, Optionen) liegen nur in der Datenbank der Kasse, nicht in WinWa.</summary>
 		[Fact]
-		public void Die_Kasse_exportiert_mit_leeren_ServerParametern_in_den_Transferpfad_der_Optionen()
+		public void Die_Kasse_exportiert_mit_leeren_ServerParametern_aus_ihrer_Datenbank_in_den_Transferpfad_der_Optionen()
 		{
-			using (var db = new TestDatenbank())
+			using (var db = new TestDatenbank(kasseGetrennt: true))
 			{
-				_LegeJournalAn(db);
+				DsFinVkTests._FuelleKasse(db);
 				var transfer = Path.Combine(db.Ordner, "transfer");
-				_LegeOptionenUndFilialeAn(db, transfer);
+				db.FuehreAus($"INSERT INTO dbo.opti (opti_mandant, opti_option, opti_userid, opti_pcname, opti_wert) VALUES (1, 5002, 0, '', '{transfer}')");
 
-				Assert.True(new ExportKassenjournalDurchfuehrer().Exportiere(_Paket(1, "2024-03-04")));
+				Assert.True(new ExportKassenjournalDurchfuehrer().Exportiere(_Paket(2, "2024-03-31")));
 
-				var zip = Assert.Single(Directory.GetFiles(transfer, "Kassenjournal.107.1.*.zip"));
+				var zip = Assert.Single(Directory.GetFiles(transfer, "Kassenjournal.12.2.*.zip"));
 				using (var archiv = ZipFile.OpenRead(zip))
 				{
-					Assert.Equal("Kassenjournal/journal.csv", Assert.Single(archiv.Entries).FullName);
+					// das Journal ist leer (alle Zeilen liegen in DSFinV-K-Abschluessen), die DSFinV-K-Dateien halten die Zeilen der Kasse
+					Assert.Equal(DsFinVkTests._Dateien.OrderBy(d => d, StringComparer.Ordinal), archiv.Entries.Select(e => e.FullName).OrderBy(d => d, StringComparer.Ordinal));
+					using (var leser = new StreamReader(archiv.GetEntry("lines.csv").Open()))
+						Assert.Equal(3, leser.ReadToEnd().Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).Length);
 				}
 			}
 		}

@@ -40,8 +40,8 @@ namespace ElvoNex.Kasse.Tests
 			belege.SchreibeCsvZeile(new DsFinVkExportBeleg { KassenId = "K1", Datum = _Datum, Keykast = 7, BonNr = "42", BonPos = 1, UstId = 1, Basispreis = 10m, BasispreisNetto = 8.40m, VkAkt = 9m, PosRabatt = 1m, PosRabattNetto = 0.84m });
 			_SchliesseAb(belege);
 
-			// vat.csv nimmt das Dezimaltrennzeichen des Exports; der Satzersteller der Belege legt den Punkt fest.
-			Assert.Equal("\"Kasse \"\"1\"\"\";\"2024-03-01T18:05:09\";7;1;19,00;\"Regelsatz; voll\"\r\n",
+			// die Satzersteller der DSFinV-K-Dateien legen den Punkt fest, auch wenn der Export ein Komma vorgibt.
+			Assert.Equal("\"Kasse \"\"1\"\"\";\"2024-03-01T18:05:09\";7;1;19.00;\"Regelsatz; voll\"\r\n",
 				File.ReadAllText(Path.Combine(_Exportverzeichnis, "vat.csv")));
 			Assert.Equal("\"K1\";\"2024-03-01T18:05:09\";7;\"42\";\"1\";\"base_amount\";1;10.00;8.40;1.60\r\n"
 				+ "\"K1\";\"2024-03-01T18:05:09\";7;\"42\";\"1\";\"discount\";1;-1.00;-0.84;-0.16\r\n",

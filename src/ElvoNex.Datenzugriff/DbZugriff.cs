@@ -8,6 +8,9 @@ namespace ElvoNex.Datenzugriff
 	/// </summary>
 	public class DbZugriff : IDbZugriff
 	{
+		[ThreadStatic]
+		private static IDbZugriff _ImThread;
+
 		public DbZugriff(string connectionString)
 			: this(connectionString, null)
 		{
@@ -23,10 +26,20 @@ namespace ElvoNex.Datenzugriff
 			ProviderName = string.IsNullOrWhiteSpace(providerName) ? DbEinstellungen.ProviderFuer(connectionString) : providerName;
 		}
 
-		/// <summary>Die Standardverbindung des Prozesses (Einstellung <see cref="DbEinstellungen.SchluesselVerbindung"/>).</summary>
+		/// <summary>Der Zugriff, auf den die Kasse diesen Thread umgeschaltet hat (null: keiner).</summary>
+		public static IDbZugriff ImThread
+		{
+			get { return _ImThread; }
+			set { _ImThread = value; }
+		}
+
+		/// <summary>
+		/// Der Zugriff aller ohne eigenen: der im Thread umgeschaltete, sonst die Standardverbindung des Prozesses
+		/// (Einstellung <see cref="DbEinstellungen.SchluesselVerbindung"/>).
+		/// </summary>
 		public static IDbZugriff Standard
 		{
-			get { return new DbZugriff(DbEinstellungen.StandardVerbindung); }
+			get { return _ImThread ?? new DbZugriff(DbEinstellungen.StandardVerbindung); }
 		}
 
 		public string ConnectionString { get; }
@@ -40,11 +53,6 @@ namespace ElvoNex.Datenzugriff
 				throw new InvalidOperationException($"Der Provider '{ProviderName}' erzeugt keine Verbindungen.");
 			verbindung.ConnectionString = ConnectionString;
 			return verbindung;
-		}
-
-		public override string ToString()
-		{
-			return ProviderName + ": " + ConnectionString;
 		}
 	}
 }

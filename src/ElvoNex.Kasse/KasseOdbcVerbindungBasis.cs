@@ -5,7 +5,8 @@ namespace ElvoNex.Kasse
 {
 	/// <summary>
 	/// Basis der Klassen, die die Kasse im eigenen Prozess aufruft: sie schalten die Verbindung zwischen der Datenbank
-	/// der Kasse und WinWa um und wieder zurueck. Jeder Wechsel reicht den neuen Zugriff an <see cref="_InitialisiereImplementation"/>.
+	/// der Kasse und WinWa um und wieder zurueck. Jeder Wechsel reicht den neuen Zugriff an <see cref="_InitialisiereImplementation"/>
+	/// und gilt im selben Thread auch fuer die Teile ohne eigenen Zugriff (<see cref="DbZugriff.ImThread"/>).
 	/// </summary>
 	public abstract class KasseOdbcVerbindungBasis
 	{
@@ -18,6 +19,7 @@ namespace ElvoNex.Kasse
 		protected string _StandardConnectionString;
 
 		private IDbZugriff _GemerkterDbZugriff;
+		private IDbZugriff _GemerkterDbZugriffImThread;
 		private bool _IstDbVerbindungGemerkt;
 
 		/// <summary>Gibt <see cref="_DbZugriff"/> an die Dienste/Mapper weiter.</summary>
@@ -27,9 +29,10 @@ namespace ElvoNex.Kasse
 		protected void _SetzeDbVerbindung()
 		{
 			_MerkeDbVerbindungWennNoetig();
-			_WechsleZu(new DbZugriff(string.IsNullOrWhiteSpace(_StandardConnectionString)
+			var dbZugriff = new DbZugriff(string.IsNullOrWhiteSpace(_StandardConnectionString)
 				? DbEinstellungen.StandardVerbindung
-				: _StandardConnectionString));
+				: _StandardConnectionString);
+			_WechsleZu(dbZugriff, dbZugriff);
 		}
 
 		protected virtual void _SetzeDbVerbindungFuerWinwa()
@@ -42,21 +45,25 @@ namespace ElvoNex.Kasse
 		protected void _SetzeDbVerbindungFuerKasse()
 		{
 			_MerkeDbVerbindungWennNoetig();
-			_WechsleZu(new DbZugriff(DbEinstellungen.KasseVerbindung));
+			var dbZugriff = new DbZugriff(DbEinstellungen.KasseVerbindung);
+			_WechsleZu(dbZugriff, dbZugriff);
 		}
 
 		/// <summary>Stellt die vor dem Wechsel eingestellte Verbindung wieder her.</summary>
 		protected void _SetzeDbVerbindungZurueck()
 		{
 			var vorher = _IstDbVerbindungGemerkt ? _GemerkterDbZugriff : _DbZugriff;
+			var vorherImThread = _IstDbVerbindungGemerkt ? _GemerkterDbZugriffImThread : DbZugriff.ImThread;
 			_GemerkterDbZugriff = null;
+			_GemerkterDbZugriffImThread = null;
 			_IstDbVerbindungGemerkt = false;
-			_WechsleZu(vorher);
+			_WechsleZu(vorher, vorherImThread);
 		}
 
 		protected void _MerkeEingestellteDbVerbindung()
 		{
 			_GemerkterDbZugriff = _DbZugriff;
+			_GemerkterDbZugriffImThread = DbZugriff.ImThread;
 			_IstDbVerbindungGemerkt = true;
 		}
 
@@ -66,9 +73,10 @@ namespace ElvoNex.Kasse
 				_MerkeEingestellteDbVerbindung();
 		}
 
-		private void _WechsleZu(IDbZugriff dbZugriff)
+		private void _WechsleZu(IDbZugriff dbZugriff, IDbZugriff dbZugriffImThread)
 		{
 			_DbZugriff = dbZugriff;
+			DbZugriff.ImThread = dbZugriffImThread;
 			_InitialisiereImplementation();
 		}
 	}

@@ -12,7 +12,8 @@ namespace SqlServerErsatz
 {
 	/// <summary>
 	/// Verbindung: "DSN=WinWa;", "DSN=Kasse;" oder "Server=…;Database=…" wird über die Einstellungen
-	/// SqlServerErsatz.Datei.&lt;Name&gt; bzw. SqlServerErsatz.Datei (oder die Umgebungsvariable SQLSERVERERSATZ_DATEI)
+	/// SqlServerErsatz.Datei.&lt;Name&gt; bzw. SqlServerErsatz.Datei (oder die Umgebungsvariablen SQLSERVERERSATZ_DATEI_&lt;NAME&gt;
+	/// bzw. SQLSERVERERSATZ_DATEI)
 	/// auf eine SQLite-Datei abgebildet. Fehlt die Datei, wird sie aus den Skripten in Datenbank/ aufgebaut.
 	/// </summary>
 	public sealed class SqlServerErsatzVerbindung : DbConnection
@@ -59,7 +60,8 @@ namespace SqlServerErsatz
 		{
 			get
 			{
-				var datei = Environment.GetEnvironmentVariable("SQLSERVERERSATZ_DATEI");
+				var datei = Environment.GetEnvironmentVariable("SQLSERVERERSATZ_DATEI_" + Database.ToUpperInvariant());
+				if (string.IsNullOrEmpty(datei)) datei = Environment.GetEnvironmentVariable("SQLSERVERERSATZ_DATEI");
 				if (string.IsNullOrEmpty(datei)) datei = ConfigurationManager.AppSettings["SqlServerErsatz.Datei." + Database];
 				if (string.IsNullOrEmpty(datei)) datei = ConfigurationManager.AppSettings["SqlServerErsatz.Datei"];
 				if (string.IsNullOrEmpty(datei)) datei = Database + ".sqlite";

@@ -1,3 +1,4 @@
+using System.Globalization;
 using ElvoNex.Kasse.Abbildungen;
 using ElvoNex.Tools.CsvExport;
 
@@ -6,6 +7,16 @@ namespace ElvoNex.Kasse.Implementationen
 	public class DsFinVkCashPerCurrencySatzErsteller : CsvExportSatzErstellerBasis<DsFinVkCashPerCurrencyCsv>
 	{
 		private const string _CsvZeile = "{0};{1};{2};{3};{4}";
+
+		public DsFinVkCashPerCurrencySatzErsteller()
+		{
+			_NumberFormat = new NumberFormatInfo()
+			{
+				NumberDecimalSeparator = ".",
+				NumberGroupSeparator = ",",
+			};
+		}
+
 		public override string ErstelleZeileAus(DsFinVkCashPerCurrencyCsv exportCsv)
 		{
 			if (exportCsv == null)

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Text;
 using ElvoNex.Kasse.Abbildungen;
@@ -32,6 +33,15 @@ namespace ElvoNex.Kasse.Implementationen
     public class DsFinVkVatSatzErsteller : CsvExportSatzErstellerBasis<DsFinVkVatCsv>
     {
         private const string _CsvZeile = "{0};{1};{2};{3};{4};{5}";
+
+        public DsFinVkVatSatzErsteller()
+        {
+            _NumberFormat = new NumberFormatInfo()
+            {
+                NumberDecimalSeparator = ".",
+                NumberGroupSeparator = ",",
+            };
+        }
 
         public override string ErstelleZeileAus(DsFinVkVatCsv exportCsv)
         {

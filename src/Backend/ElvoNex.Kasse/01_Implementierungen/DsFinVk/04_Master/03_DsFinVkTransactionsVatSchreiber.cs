@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Text;
 using ElvoNex.Kasse.Abbildungen;
@@ -53,6 +54,15 @@ namespace ElvoNex.Kasse.Implementationen
         CsvExportSatzErstellerBasis<DsFinVkTransactionsVatCsv>
     {
         private const string _CsvZeile = "{0};{1};{2};{3};{4};{5};{6};{7}";
+
+        public DsFinVkTransactionsVatSatzErsteller()
+        {
+            _NumberFormat = new NumberFormatInfo()
+            {
+                NumberDecimalSeparator = ".",
+                NumberGroupSeparator = ",",
+            };
+        }
 
         public override string ErstelleZeileAus(DsFinVkTransactionsVatCsv exportCsv)
         {
