@@ -85,6 +85,25 @@ namespace ElvoNex.Kasse.Tests
 		}
 
 		[Fact]
+		public void Erste_Karte_ohne_Zertifikat_und_Anfuehrungszeichen_im_Modell_ergeben_gueltiges_DEP_Json()
+		{
+			using (var db = new TestDatenbank())
+			{
+				_LegeBelegeAn(db, 1, 2);
+				db.FuehreAus("UPDATE dbo.kaut SET kaut_certificate_serial = '' WHERE kaut_karte = 1;\nUPDATE dbo.kdep SET kdep_modell = 'Hemd \"Slim\" \\ 2' WHERE kdep_anr = 'A-100'");
+
+				var daten = new DepDatenErmittler().ErmittleFuerZeitraumMitVerkaufsdaten(1, 10, 2, new DateTime(2024, 2, 1), new DateTime(2024, 3, 31));
+				var export = new DepDatenExportErsteller();
+				Assert.True(export.ErstelleMitVerkaufsdatenFuer(daten), export.Fehler.ToString());
+
+				var gruppen = _LiesJson(export.DepExport).Element("Belege-Gruppe").Elements().ToList();
+				Assert.Equal(new[] { ": SIG-1 SIG-2 SIG-3 SIG-4", "222: SIG-5 SIG-6" },
+					gruppen.Select(g => g.Element("Signaturzertifikat").Value + ": " + string.Join(" ", g.Element("Belege-kompakt").Elements().Select(s => s.Value))));
+				Assert.Equal("Hemd \"Slim\" \\ 2", gruppen[0].Descendants("Modell").First().Value);
+			}
+		}
+
+		[Fact]
 		public void Quartalssicherung_reicht_vom_Startbeleg_bis_zum_Monatsbeleg_des_Quartals_und_setzt_Option_2003()
 		{
 			using (var db = new TestDatenbank())

@@ -109,7 +109,7 @@ namespace ElvoNex.Kasse
 			foreach (var signatur in _Daten.BonSignaturen.OrderBy(x => x.kabs_id))
 			{
 				var kartenZertifikatFuer = _ErmittleKartenZertifikatFuer(signatur);
-				if (!zertifikat.Equals(kartenZertifikatFuer))
+				if (!gruppierungen.Any() || !string.Equals(zertifikat, kartenZertifikatFuer))
 				{
 					gruppierungen.Add(new DepDatenGruppierung { VonId = signatur.kabs_id });
 				}
@@ -242,8 +242,9 @@ namespace ElvoNex.Kasse
 		private string _ErweitereBonPosition(KabsPosition pos, string positionen)
 		{
 			if (!string.IsNullOrEmpty(positionen)) positionen += ",";
-			return positionen + "\r\n            " + "{ " + $"\"Artikelnummer\": \"{pos.Artikelnummer}\", \"Modell\": \"{pos.Modell}\", \"Bestellnummer\": \"{pos.Bestellnummer}\", \"Groesse\": \"{pos.Groesse}\", \"Menge\": {pos.Menge}" + " }";
+			return positionen + "\r\n            " + "{ " + $"\"Artikelnummer\": \"{pos.Artikelnummer}\", \"Modell\": \"{_MaskiereJsonText(pos.Modell)}\", \"Bestellnummer\": \"{pos.Bestellnummer}\", \"Groesse\": \"{_MaskiereJsonText(pos.Groesse)}\", \"Menge\": {pos.Menge}" + " }";
 		}
+		private static string _MaskiereJsonText(string wert) => wert?.Replace("\\", "\\\\").Replace("\"", "\\\"");
 		private bool _PositionenSindLeer(Kabs bon) => bon.Positionen == null || !bon.Positionen.Any();
 
 		private bool _DepDatenSindUnvollstaendig(DepDaten daten)
