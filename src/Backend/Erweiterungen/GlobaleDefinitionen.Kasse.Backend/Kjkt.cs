@@ -77,7 +77,7 @@ namespace GlobaleDefinitionen
                 _KjktPruefsummenErsteller.WandleInStringFuerCsv<DateTime?>( String.Empty, _kjkt_bon_ende ) +
                 _KjktPruefsummenErsteller.WandleInStringFuerCsv<int?>( String.Empty, _kjkt_pers_id ) +
                 _KjktPruefsummenErsteller.WandleInStringFuerCsv<string>( String.Empty, _kjkt_pers_name ) +
-                _KjktPruefsummenErsteller.WandleInStringFuerCsv<decimal?>( String.Empty, _kjkt_umsatz_brutto ) +
+                _KjktPruefsummenErsteller.WandleInStringFuerCsv<decimal?>( String.Empty, _kjkt_umsatz_brutto ).Replace( ",", _DezimalTrennzeichen ) +
                 _KjktPruefsummenErsteller.WandleInStringFuerCsv<string>( String.Empty, _kjkt_kunde_name ) +
                 _KjktPruefsummenErsteller.WandleInStringFuerCsv<int?>( String.Empty, _kjkt_kunde_key ) +
                 _KjktPruefsummenErsteller.WandleInStringFuerCsv<string>( String.Empty, _kjkt_kunde_typ ) +
