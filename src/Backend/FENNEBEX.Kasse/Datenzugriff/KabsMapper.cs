@@ -103,6 +103,7 @@ ORDER BY opti_mandant, opti_pcname";
         /// <returns>Ermittelt das Dezimaltrennzeichen aus optin 2004</returns>
         public string ErmittleDezimaltrennzeichen(ServerParameter serverParameter, byte mandant)
         {
+            _HoleMitVerkaufsdaten = false;
             var filterListe = _ErstelleFilterFuerDezimaltrennzeichen(mandant);
             var optionEintrag = _HoleAlleFuerFilter(serverParameter, filterListe, _SqlSelectDezimaltrennzeichen).FirstOrDefault();
             if (optionEintrag == null || string.IsNullOrEmpty(optionEintrag.kabs_belegzeile))
