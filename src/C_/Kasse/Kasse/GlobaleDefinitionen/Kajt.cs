@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using ElvoNex.Kasse;
@@ -100,7 +101,7 @@ namespace GlobaleDefinitionen
                 return true;
             }
 
-            return _kajt_mandant == other._kajt_mandant && _kajt_key_fili == other._kajt_key_fili && _kajt_kasse == other._kajt_kasse && _kajt_kasse_id == other._kajt_kasse_id && _kajt_key_kast == other._kajt_key_kast && _kajt_id == other._kajt_id && _kajt_serial == other._kajt_serial && _kajt_sig_algo == other._kajt_sig_algo && _kajt_zeitformat == other._kajt_zeitformat && _kajt_pd_encoding == other._kajt_pd_encoding && _kajt_public_key == other._kajt_public_key && _kajt_anlagedatum.Equals(other._kajt_anlagedatum) && _kajt_zertifikat == other._kajt_zertifikat && _kajt_zertifikat_laenge == other._kajt_zertifikat_laenge && Equals(_kajt_tse_log, other._kajt_tse_log);
+            return _kajt_mandant == other._kajt_mandant && _kajt_key_fili == other._kajt_key_fili && _kajt_kasse == other._kajt_kasse && _kajt_kasse_id == other._kajt_kasse_id && _kajt_key_kast == other._kajt_key_kast && _kajt_id == other._kajt_id && _kajt_serial == other._kajt_serial && _kajt_sig_algo == other._kajt_sig_algo && _kajt_zeitformat == other._kajt_zeitformat && _kajt_pd_encoding == other._kajt_pd_encoding && _kajt_public_key == other._kajt_public_key && _kajt_anlagedatum.Equals(other._kajt_anlagedatum) && _kajt_zertifikat == other._kajt_zertifikat && _kajt_zertifikat_laenge == other._kajt_zertifikat_laenge && StructuralComparisons.StructuralEqualityComparer.Equals(_kajt_tse_log, other._kajt_tse_log);
         }
 
         /// <inheritdoc />
@@ -143,7 +144,7 @@ namespace GlobaleDefinitionen
                 hashCode = (hashCode*397) ^ _kajt_anlagedatum.GetHashCode();
                 hashCode = (hashCode*397) ^ (_kajt_zertifikat != null ? _kajt_zertifikat.GetHashCode() : 0);
                 hashCode = (hashCode*397) ^ _kajt_zertifikat_laenge;
-                hashCode = (hashCode*397) ^ (_kajt_tse_log != null ? _kajt_tse_log.GetHashCode() : 0);
+                hashCode = (hashCode*397) ^ (_kajt_tse_log != null ? StructuralComparisons.StructuralEqualityComparer.GetHashCode(_kajt_tse_log) : 0);
                 return hashCode;
             }
         }
