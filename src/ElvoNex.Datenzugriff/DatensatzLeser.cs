@@ -33,6 +33,8 @@ namespace ElvoNex.Datenzugriff
 			if (wert is T)
 				return (T)wert;
 			var ziel = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
+			if (ziel != typeof(T) && wert is string && ((string)wert).Trim().Length == 0)
+				return default(T);
 			try
 			{
 				return (T)_Wandle(wert, ziel);
