@@ -15,7 +15,7 @@ namespace ElvoNex.Datenzugriff
                     $"Mandant {element.Mandant}, Kasse {element.kjkm_kasse}, UStID {element.kjkm_ust_id}");
         }
         protected override void _DefiniereZusaetzlicheSqlStatements() {
-                _SqlSelectKurzliste = "SELECT * FROM dbo.kjkm ";
+                _SqlSelectKurzliste = "SELECT * FROM dbo.kjkm WHERE kjkm_mandant = @Mandant ";
             _SqlSelectAlle = @"
 SELECT * FROM dbo.kjkm 
  <<PlatzhalterWhere>>
