@@ -14,7 +14,7 @@ namespace ElvoNex.Datenzugriff
     // ------------------------------------------------------------------------
     protected override void _DefiniereZusaetzlicheSqlStatements()
     {
-      _SqlSelectKurzliste = @"SELECT * FROM dbo.kaut";
+      _SqlSelectKurzliste = @"SELECT * FROM dbo.kaut WHERE kaut_mandant = @Mandant";
 
       _SqlSelectAlle =
         "\r\nSELECT * FROM dbo.kaut \r\n <<PlatzhalterWhere>>";
