@@ -56,6 +56,9 @@ namespace ElvoNex.Kasse.Tests
 
 				Assert.False(fueller.VergleichePruefsummenFuerTagesabschluss("1", "7", "2", "5", _Schluessel));
 				Assert.Equal("kajs:0 kajg:0 kajm:1 kajt:0 kajw:0 kajz:0", _Zaehle(db, _Tagesabschluss, _Abweichend));
+
+				db.FuehreAus("DROP TABLE dbo.kajg");
+				Assert.False(fueller.SchreibeFuerTagesabschluss("1", "7", "2", "4", _Schluessel, true));
 			}
 		}
 

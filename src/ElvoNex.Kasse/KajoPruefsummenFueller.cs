@@ -213,7 +213,8 @@ namespace ElvoNex.Kasse
         private bool _TragePruefsummenEin()
         {
             var bons = _ErmittleJournaldaten();
-            if (bons == null || !bons.Any()) return true;
+            if (bons == null) return false;
+            if (!bons.Any()) return true;
 
             _LogSchreiberDatei.SchreibeLogeintrag($"Anzahl Datensätze Journaldaten: {bons.Count}");
 

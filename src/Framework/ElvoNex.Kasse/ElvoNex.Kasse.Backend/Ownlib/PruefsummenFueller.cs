@@ -186,7 +186,8 @@ namespace ElvoNex.Kasse
 		private bool _TragePruefsummenEin()
 		{
 			var liste = _ErmittleDaten();
-			if (liste == null || !liste.Any())
+			if (liste == null) return false;
+			if (!liste.Any())
 				return _RueckgabewertFuerFehlendeDatenBeiPruefsummenerstellung();
 			_LogSchreiberDatei.SchreibeLogeintrag($"Anzahl Datensätze: {liste.Count}");
 
