@@ -173,10 +173,12 @@ INSERT INTO dbo.opti (opti_mandant, opti_option, opti_userid, opti_pcname, opti_
 					new Kalw { kalw_mandant = 1, kalw_key_fili = 7, kalw_kasse = 2, kalw_key_kast = 10, kalw_zahlungsart = 1, kalw_lfdnr = 1, kalw_waer = "EUR", kalw_bezeichnung = "Bar", kalw_betrag = 12.5000m, Status = ElementStatus.Neu },
 					_Filter("kalw_kasse", 2), k => k.kalw_bezeichnung = "Karte", k => k.kalw_mandant + k.kalw_waer + k.kalw_bezeichnung + k.kalw_betrag);
 
-				// eigene UPDATE-Anweisung statt der erzeugten
+				// eigene UPDATE-Anweisung statt der erzeugten; die Option eines anderen PCs bleibt stehen
+				db.FuehreAus("INSERT INTO dbo.optik (opti_mandant, opti_key_fili, opti_kasse, opti_option, opti_userid, opti_pcname, opti_wert) VALUES (1, 7, 2, 2004, 0, 'PC2', ';')");
 				_Rundlauf(new OptikImplementation(),
 					new Optik { opti_mandant = 1, opti_key_fili = 7, opti_kasse = 2, opti_option = 2004, opti_pcname = "PC1", opti_wert = ",", Status = ElementStatus.Neu },
-					_Filter("opti_kasse", 2), o => o.opti_wert = ".", o => o.opti_option + o.opti_pcname + o.opti_wert);
+					_Filter("opti_pcname", "PC1"), o => o.opti_wert = ".", o => o.opti_option + o.opti_pcname + o.opti_wert);
+				Assert.Equal(";", db.Wert("SELECT opti_wert FROM dbo.optik WHERE opti_pcname = 'PC2'"));
 
 				// Schluessel aus der Datenbank (IDENTITY), UPDATE nur offener Anfragen
 				_Rundlauf(new KpfmImplementation(),

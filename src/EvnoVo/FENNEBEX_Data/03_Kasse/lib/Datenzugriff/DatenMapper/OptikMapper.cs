@@ -18,7 +18,7 @@ namespace ElvoNex.Datenzugriff
                 " " +
                 " UPDATE dbo.optik " +
                 "    SET opti_bezeichnung = @OptiBezeichnung,        opti_typ = @OptiTyp,        opti_wert = @OptiWert,        opti_editor = @OptiEditor,        opti_editdat = @OptiEditdat,        opti_userid = @OptiUserid,        opti_pcname = @OptiPcname " +
-                " WHERE opti_mandant = @OptiMandant   AND opti_key_fili = @OptiKeyFili   AND opti_kasse = @OptiKasse   AND opti_option = @OptiOption ";
+                " WHERE opti_mandant = @OptiMandant   AND opti_key_fili = @OptiKeyFili   AND opti_kasse = @OptiKasse   AND opti_option = @OptiOption   AND opti_userid = @OptiUserid   AND opti_pcname = @OptiPcname ";
         }
 
         protected override void _PruefeSchluesselFelder(Optik element)
