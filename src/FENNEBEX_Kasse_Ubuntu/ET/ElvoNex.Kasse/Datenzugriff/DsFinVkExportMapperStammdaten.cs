@@ -84,7 +84,8 @@ Starts.kajs_mandant,
     kajs.kajs_kasse_sw_brand,
     kajs.kajs_kasse_sw_version,
     kajs.kajs_kasse_basiswaeh_code,
-    kajs.kajs_keine_ust_zuordnung
+    kajs.kajs_keine_ust_zuordnung,
+    kajs.kajs_anlagedatum
 FROM dbo.{0} AS Starts 
  JOIN dbo.kajs WITH (NOLOCK)
    ON kajs.kajs_mandant  = Starts.kajs_mandant 
