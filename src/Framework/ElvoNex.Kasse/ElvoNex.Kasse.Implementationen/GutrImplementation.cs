@@ -85,7 +85,7 @@ namespace Implementationen
 				return erg;
 			var alleRabattgutscheine = Mapper.HoleAlleAktivenRabattgutscheine(parameter);
 			var seperator = new[] {", "};
-			if (alleRabattgutscheine.Any(x => x.gutr_key_gutr != rabattgutschein.gutr_key_gutr && !string.IsNullOrEmpty(rabattgutschein.gutr_filialkeys) &&
+			if (alleRabattgutscheine.Any(x => x.gutr_key_gutr != rabattgutschein.gutr_key_gutr && !string.IsNullOrEmpty(rabattgutschein.gutr_filialkeys) && !string.IsNullOrEmpty(x.gutr_filialkeys) &&
 											((rabattgutschein.gutr_ausgabe_von >= x.gutr_ausgabe_von && rabattgutschein.gutr_ausgabe_von <= x.gutr_ausgabe_bis) 
 											||	(rabattgutschein.gutr_ausgabe_bis <= x.gutr_ausgabe_bis && rabattgutschein.gutr_ausgabe_bis >= x.gutr_ausgabe_von) 
 											||	(x.gutr_ausgabe_von >= rabattgutschein.gutr_ausgabe_von && x.gutr_ausgabe_bis <= rabattgutschein.gutr_ausgabe_bis)) &&
