@@ -64,6 +64,9 @@ namespace Implementationen
                                              IDsFinVkExportErsteller dsFinVkExportErsteller, IDateiZipper dateiZipper)
       : base(mapper)
     {
+      _KajoExportDurchfuehrer = new KajoExportDurchfuehrer();
+      _OptiService = new OptiImplementation();
+      _KajsService = new KajsImplementation();
       _FiliService = filiService;
       _DsFinVkExportErsteller = dsFinVkExportErsteller;
       _DateiZipper = dateiZipper;
@@ -74,6 +77,9 @@ namespace Implementationen
                                              IDateiZipper dateiZipper)
       : base(mapper, sessionFactory)
     {
+      _KajoExportDurchfuehrer = new KajoExportDurchfuehrer();
+      _OptiService = new OptiImplementation();
+      _KajsService = new KajsImplementation();
       _FiliService = filiService;
       _DsFinVkExportErsteller = dsFinVkExportErsteller;
       _DateiZipper = dateiZipper;
@@ -116,7 +122,7 @@ namespace Implementationen
       }
       catch (Exception ex)
       {
-        ElvoNex.LogSchreiber.SchreibeException(ex, serverParameter.UserId, "IPOS");
+        ElvoNex.LogSchreiber.SchreibeException(ex, (serverParameter ?? new ServerParameter()).UserId, "IPOS");
         return new FehlerObjekt(ex.ToString(), null);
       }
     }
