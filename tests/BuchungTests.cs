@@ -82,8 +82,10 @@ namespace ElvoNex.Kasse.Tests
 			using (var db = new TestDatenbank())
 			{
 				db.FuehreAus("DROP TABLE dbo.kabp;\nDROP TABLE dbo.kabz");
+				var bon = _Bon();
+				bon.Positionen[2].kabp_fehler = 3;
 
-				var fehler = new KassenbonImplementation().Buche(_Server, _Bon());
+				var fehler = new KassenbonImplementation().Buche(_Server, bon);
 
 				Assert.Contains(fehler.Fehlermeldungen, f => f.Anzeigetext.StartsWith("dbo.Sp_ImpKassZahlung: "));
 				Assert.Equal("@kabp_bonpos=1,@kabp_bonpos=3", db.Wert("SELECT group_concat(substr(imda_daten, instr(imda_daten, '@kabp_bonpos='), 14)) FROM (SELECT * FROM dbo.imda ORDER BY imda_key_imda)"));

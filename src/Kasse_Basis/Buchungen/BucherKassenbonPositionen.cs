@@ -48,7 +48,7 @@ namespace ElvoNex.Kasse
                 var fehlerKabp = _SpAusfuehrerKassenbonPosition.Execute(serverParameter, buchungsparameter);
 
 
-                if (fehlerKabp.Buchungsfehler.HatFehler())
+                if (fehlerKabp.Buchungsfehler.HatFehler() && position.kabp_fehler != 3)
                 {
                     var fehlerImda = _SpAusfuehrerInsertImda.Execute(serverParameter, buchungsparameter);
                     fehler.AddRange(fehlerImda.Buchungsfehler);
