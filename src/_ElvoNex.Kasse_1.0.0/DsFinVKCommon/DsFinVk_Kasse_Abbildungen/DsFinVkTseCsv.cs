@@ -59,10 +59,7 @@ namespace ElvoNex.Kasse.Abbildungen
                 hashCode = (hashCode*397) ^ (TseZeitformat != null ? TseZeitformat.GetHashCode() : 0);
                 hashCode = (hashCode*397) ^ (TsePdEncoding != null ? TsePdEncoding.GetHashCode() : 0);
                 hashCode = (hashCode*397) ^ (TsePublicKey != null ? TsePublicKey.GetHashCode() : 0);
-                foreach (var zertifikat in TseZertifikat)
-                {
-                    hashCode = (hashCode*397) ^ (zertifikat != null ? zertifikat.GetHashCode() : 0);
-                }
+                hashCode = (hashCode*397) ^ TseZertifikat.Count;
                 return hashCode;
             }
         }
