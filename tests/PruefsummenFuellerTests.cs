@@ -35,6 +35,9 @@ namespace ElvoNex.Kasse.Tests
 				Assert.False(fueller.VergleichePruefsummenFuerImport("1", "7", "2", "11", "5", "1", _Schluessel));
 				Assert.Equal("kajo:0 kjkt:0 kjpt:0 kjkm:0 kjkz:1 kjrf:0", _Zaehle(db, _Bon, _Abweichend));
 				Assert.Equal(1, _Zahl(db.Wert("SELECT COUNT(*) FROM dbo.kjkz WHERE kjkz_abweichung = 1 AND kjkz_lfdnr = 2")));
+
+				db.FuehreAus("DROP TABLE dbo.kajo");
+				Assert.False(fueller.SchreibeFuerBonNr("1", "7", "2", "5", "2", _Schluessel, true));
 			}
 		}
 

@@ -54,7 +54,6 @@ namespace ElvoNex.Kasse
             {
                 return ergebnis;
             }
-            ergebnis = true;
             foreach (var f in _PruefsummenFueller)
             {
                 if (!f.SchreibeFuerBonNr(mandant, keyFili, kasse, kassenStart, bonNr, schluessel, dsFinVkAktiv))
