@@ -6,7 +6,7 @@ namespace ElvoNex.Kasse.Abbildungen
     using GlobaleDefinitionen;
     using GlobaleDefinitionen.Interfaces;
 
-    public class DsFinVkEportTseLog : AbbildungBasis, IAbbildung, IAbbildungBasis, IEquatable<DsFinVkEportTseLog>
+    public class DsFinVkExportTseLog : AbbildungBasis, IAbbildung, IAbbildungBasis, IEquatable<DsFinVkExportTseLog>
     {
         protected override Dictionary<String, object> _ErmittleID()
         {
@@ -27,7 +27,7 @@ namespace ElvoNex.Kasse.Abbildungen
 
         public byte[] Log { get; set; }
 
-        public bool Equals(DsFinVkEportTseLog other)
+        public bool Equals(DsFinVkExportTseLog other)
         {
             if (ReferenceEquals(null, other))
             {
@@ -54,7 +54,7 @@ namespace ElvoNex.Kasse.Abbildungen
             {
                 return false;
             }
-            return Equals((DsFinVkEportTseLog)obj);
+            return Equals((DsFinVkExportTseLog)obj);
         }
 
         public override int GetHashCode()

@@ -9,10 +9,10 @@ using GlobaleDefinitionen;
 
 namespace ElvoNex.Kasse.Datenzugriff
 {
-    public class DsFinVkKassenabschlussLogdateiExportiererMapper : DatenMapper<DsFinVkEportTseLog>, IDsFinVkKassenabschlussLogdateiExportiererMapper
+    public class DsFinVkKassenabschlussLogdateiExportiererMapper : DatenMapper<DsFinVkExportTseLog>, IDsFinVkKassenabschlussLogdateiExportiererMapper
 
     {
-        public IList<DsFinVkEportTseLog> HoleAlleFuer(IDsFinVkParameter exportParameter, string tabellenname)
+        public IList<DsFinVkExportTseLog> HoleAlleFuer(IDsFinVkParameter exportParameter, string tabellenname)
         {
             try
             {
@@ -36,14 +36,14 @@ namespace ElvoNex.Kasse.Datenzugriff
             }
 
 
-            return new List<DsFinVkEportTseLog>();
+            return new List<DsFinVkExportTseLog>();
         }
 
         #region Methoden, die von der Basisklasse überschrieben werden
 
-        public override DsFinVkEportTseLog ErzeugeDatenObjektAus(IDataRecord datensatz)
+        public override DsFinVkExportTseLog ErzeugeDatenObjektAus(IDataRecord datensatz)
         {
-            return new DsFinVkEportTseLog
+            return new DsFinVkExportTseLog
             {
                 Keyfili = _ErmittleWert<int>(datensatz, "kajt_key_fili"),
                 Filiale = Convert.ToInt32(_ErmittleWert<decimal>(datensatz, "fili_fili")),
@@ -102,17 +102,17 @@ SELECT kajt_key_fili, kajt_kasse, kajt_key_kast, fili_fili, kajt_id, kajt_tse_lo
 
         #region Nicht unterstützte Methoden
 
-        protected override void _PruefeSchluesselFelder(DsFinVkEportTseLog element)
+        protected override void _PruefeSchluesselFelder(DsFinVkExportTseLog element)
         {
             throw new NotSupportedException();
         }
 
-        protected override IDataParameter[] _ErstelleParameterListeFuerLoeschung(DsFinVkEportTseLog element)
+        protected override IDataParameter[] _ErstelleParameterListeFuerLoeschung(DsFinVkExportTseLog element)
         {
             throw new NotSupportedException();
         }
 
-        protected override IDataParameter[] _ErstelleParameterListeFuerSpeicherung(DsFinVkEportTseLog element)
+        protected override IDataParameter[] _ErstelleParameterListeFuerSpeicherung(DsFinVkExportTseLog element)
         {
             throw new NotSupportedException();
         }

@@ -40,7 +40,7 @@ namespace ElvoNex.Kasse.Implementationen
         {
             try
             {
-                IList<DsFinVkEportTseLog> eportTseLogs = _KassenabschlussLogdateiExportiererMapper.HoleAlleFuer(exportParameter, tabellenname);
+                IList<DsFinVkExportTseLog> eportTseLogs = _KassenabschlussLogdateiExportiererMapper.HoleAlleFuer(exportParameter, tabellenname);
 
                 if (_KassenabschlussLogdateiExportiererMapper.AktuelleFehlermeldungen != null && _KassenabschlussLogdateiExportiererMapper.AktuelleFehlermeldungen.HatFehler())
                 {

@@ -4,8 +4,8 @@ using System.Collections.Generic;
 
 namespace ElvoNex.Kasse.Datenzugriff
 {
-    public interface IDsFinVkKassenabschlussLogdateiExportiererMapper: IDatenMapper<DsFinVkEportTseLog>
+    public interface IDsFinVkKassenabschlussLogdateiExportiererMapper: IDatenMapper<DsFinVkExportTseLog>
     {
-        IList<DsFinVkEportTseLog> HoleAlleFuer(IDsFinVkParameter exportParameter, string tabellenname);
+        IList<DsFinVkExportTseLog> HoleAlleFuer(IDsFinVkParameter exportParameter, string tabellenname);
     }
 }
