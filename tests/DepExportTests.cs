@@ -11,7 +11,7 @@ using Xunit;
 namespace ElvoNex.Kasse.Tests
 {
 	/// <summary>
-	/// DEP-Export (Oesterreich) und Kennzeichen der Quartalssicherung, wie die Kasse sie aufruft (jobs.md J7, J8).
+	/// DEP-Export (Oesterreich) und Kennzeichen der Quartalssicherung, wie die Kasse sie aufruft.
 	/// Register: Mandant 1, Filiale 10, Kasse 2; Belege im Februar und Maerz 2024, Startbeleg ST, Monatsbelege
 	/// M_2024_02 und M_2024_03, ein Beleg im April; Karte 1 signiert die Belege 1-4, Karte 2 die Belege 5-8.
 	/// </summary>
