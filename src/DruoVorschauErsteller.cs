@@ -32,7 +32,7 @@ namespace ElvoNex.Kasse
 
     #region zeilenbreite
 
-    private int _Zeilenbtreite;
+    private int _Zeilenbreite;
 
     #endregion
 
@@ -155,21 +155,21 @@ namespace ElvoNex.Kasse
 
       int inhaltLaenge = inhalt.Length;
 
-      if (inhaltLaenge >= _Zeilenbtreite)
+      if (inhaltLaenge >= _Zeilenbreite)
       {
-        inhalt = inhalt.KuerzeAuf(_Zeilenbtreite);
+        inhalt = inhalt.KuerzeAuf(_Zeilenbreite);
       }
-      else if (inhaltLaenge < _Zeilenbtreite && ausrichtung == _Links)
+      else if (inhaltLaenge < _Zeilenbreite && ausrichtung == _Links)
       {
-        inhalt = inhalt.RichteLinksAus(_Zeilenbtreite);
+        inhalt = inhalt.RichteLinksAus(_Zeilenbreite);
       }
-      else if (inhaltLaenge < _Zeilenbtreite && ausrichtung == _Rechts)
+      else if (inhaltLaenge < _Zeilenbreite && ausrichtung == _Rechts)
       {
-        inhalt = inhalt.RichteRechtsAus(_Zeilenbtreite);
+        inhalt = inhalt.RichteRechtsAus(_Zeilenbreite);
       }
-      else if (inhaltLaenge < _Zeilenbtreite && ausrichtung == _Zentriert)
+      else if (inhaltLaenge < _Zeilenbreite && ausrichtung == _Zentriert)
       {
-        inhalt = inhalt.Zentriere(_Zeilenbtreite);
+        inhalt = inhalt.Zentriere(_Zeilenbreite);
       }
 
       vorschau.Add(inhalt);
@@ -204,7 +204,7 @@ namespace ElvoNex.Kasse
 
       _ServerParameter = serverParameter;
       _Druckoptionen = druckoptionen;
-      _Zeilenbtreite = zeilenBreite;
+      _Zeilenbreite = zeilenBreite;
     }
 
 

@@ -51,7 +51,7 @@ namespace ElvoNex.Kasse
             }
             else if (typeof(T) == typeof(byte[]) || typeof(T) == typeof(byte?[]))
             {
-                wandlerWert = _WandleByteArryInString((byte[])wert);
+                wandlerWert = _WandleByteArrayInString((byte[])wert);
             }
             else
             {
@@ -68,7 +68,7 @@ namespace ElvoNex.Kasse
             }
         }
 
-        private string _WandleByteArryInString(byte[] wert)
+        private string _WandleByteArrayInString(byte[] wert)
         {
             return System.Text.Encoding.UTF8.GetString(wert, 0, wert.Length);
         }

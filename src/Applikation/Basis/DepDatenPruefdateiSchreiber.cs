@@ -29,7 +29,7 @@ namespace ElvoNex.Kasse
 
 		public bool SchreibeFuer([NotNull] DepDaten daten, [NotNull] string dateipfad)
 		{
-			if (!_DepDatenSindUnvollstaendig(daten) || _PfadIstUngueltig(dateipfad))
+			if (!_DepDatenSindVollstaendig(daten) || _PfadIstUngueltig(dateipfad))
 				return false;
 			if (!_ErstellePruefdateien())
 				return false;
@@ -51,7 +51,7 @@ namespace ElvoNex.Kasse
 
 		private string _ErstelleDateinamen() => $"{_Dateipfad.AddBackslash()}{_Dateiname}.{_AktuellesDatum().ToString("yyyyMMddHHmmss")}.json";
 
-		private bool _DepDatenSindUnvollstaendig(DepDaten daten)
+		private bool _DepDatenSindVollstaendig(DepDaten daten)
 		{
 			if (daten == null || daten.Kartendaten == null || !daten.Kartendaten.Any())
 				return false;

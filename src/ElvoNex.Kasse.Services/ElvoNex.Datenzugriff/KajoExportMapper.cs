@@ -127,7 +127,7 @@ namespace ElvoNex.Datenzugriff
 
         public override Kajo ErzeugeDatenObjektAus(IDataRecord datensatz)
         {
-            Kajo rCajo = null;
+            Kajo kajo = null;
             try
             {
                 _BereiteFuerDenExportVorUndSchreibeDateikopf();
@@ -136,14 +136,14 @@ namespace ElvoNex.Datenzugriff
                     return null;
                 }
                 _KajoMapper.Abfragen = Abfragen;
-                rCajo = _KajoMapper.ErzeugeDatenObjektAus(datensatz);
-                _KajoExportdateiErsteller.FuegeZeilenAn(rCajo);
+                kajo = _KajoMapper.ErzeugeDatenObjektAus(datensatz);
+                _KajoExportdateiErsteller.FuegeZeilenAn(kajo);
             }
             catch (Exception ex)
             {
                 AktuelleFehlermeldungen.Add(ex.Message, null);
             }
-            return rCajo;
+            return kajo;
         }
 
     }

@@ -19,9 +19,9 @@ namespace ElvoNex.Kasse.Implementationen
         {
         }
 
-        public DsFinVkExportiererBonkopfUst(IDsFinVkExportMapperBonkopfUst dsFinVkExportMapperStammdaten)
+        public DsFinVkExportiererBonkopfUst(IDsFinVkExportMapperBonkopfUst dsFinVkExportMapperBonkopfUst)
         {
-            _DsFinVkExportMapperBonkopfUst = dsFinVkExportMapperStammdaten;
+            _DsFinVkExportMapperBonkopfUst = dsFinVkExportMapperBonkopfUst;
         }
 
         public void Initialisiere(IDbZugriff dbZugriff)

@@ -19,9 +19,9 @@ namespace ElvoNex.Kasse.Implementationen
         {
         }
 
-        public DsFinVkExportiererTransactionsTse(IDsFinVkExportMapperTransaktionenTse dsFinVkExportMapperTransactions)
+        public DsFinVkExportiererTransactionsTse(IDsFinVkExportMapperTransaktionenTse dsFinVkExportMapperTransactionsTse)
         {
-            _DsFinVkExportMapperTransactionsTse = dsFinVkExportMapperTransactions;
+            _DsFinVkExportMapperTransactionsTse = dsFinVkExportMapperTransactionsTse;
         }
 
         public void Initialisiere(IDbZugriff dbZugriff)

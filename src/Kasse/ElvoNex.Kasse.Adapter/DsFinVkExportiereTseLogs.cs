@@ -40,17 +40,17 @@ namespace ElvoNex.Kasse.Implementationen
         {
             try
             {
-                IList<DsFinVkExportTseLog> eportTseLogs = _KassenabschlussLogdateiExportiererMapper.HoleAlleFuer(exportParameter, tabellenname);
+                IList<DsFinVkExportTseLog> exportTseLogs = _KassenabschlussLogdateiExportiererMapper.HoleAlleFuer(exportParameter, tabellenname);
 
                 if (_KassenabschlussLogdateiExportiererMapper.AktuelleFehlermeldungen != null && _KassenabschlussLogdateiExportiererMapper.AktuelleFehlermeldungen.HatFehler())
                 {
                     return _KassenabschlussLogdateiExportiererMapper.AktuelleFehlermeldungen;
                 }
 
-                foreach (var eportTseLog in eportTseLogs)
+                foreach (var exportTseLog in exportTseLogs)
                 {
-                    string dateipfad = _DateiBasisOperationen.FuegeZusammen(exportParameter.Pfad, "TseLog_" + eportTseLog.Filiale + "_" + eportTseLog.Kasse + "_" + eportTseLog.Keykast + "_" + eportTseLog.Id + ".tar");
-                    _DateiBasisOperationen.SchreibeByteArrayInDatei(dateipfad, eportTseLog.Log);
+                    string dateipfad = _DateiBasisOperationen.FuegeZusammen(exportParameter.Pfad, "TseLog_" + exportTseLog.Filiale + "_" + exportTseLog.Kasse + "_" + exportTseLog.Keykast + "_" + exportTseLog.Id + ".tar");
+                    _DateiBasisOperationen.SchreibeByteArrayInDatei(dateipfad, exportTseLog.Log);
                 }
 
                 return new FehlerObjekt();

@@ -213,14 +213,14 @@ namespace ElvoNex.Kasse
 		{
 			var fehlerObjekt = new FehlerObjekt();
 			string iposBasisPfad = _HoleIposBasisPfad(serverParameter);
-			string bilderParth = _ErzeugePfadFuerBilder(kasse);
-			string zielDatei = Path.Combine(iposBasisPfad, bilderParth);
+			string bilderPfad = _ErzeugePfadFuerBilder(kasse);
+			string zielVerzeichnis = Path.Combine(iposBasisPfad, bilderPfad);
 
 			try
 			{
-				if (_VerzeichnisBasisOperationen.ExistiertDasVerzeichnis(zielDatei))
+				if (_VerzeichnisBasisOperationen.ExistiertDasVerzeichnis(zielVerzeichnis))
 				{
-					_VerzeichnisBasisOperationen.LoescheVerzeichnis(zielDatei);
+					_VerzeichnisBasisOperationen.LoescheVerzeichnis(zielVerzeichnis);
 				}
 			}
 			catch (Exception)
@@ -343,8 +343,8 @@ namespace ElvoNex.Kasse
 
 		private string _ErzeugePfadFuerBilder(Kass kasse)
 		{
-			string pfadBilderParth = string.Format("K{0:00000}{1:000}", kasse.fili_fili, kasse.kass_kasse);
-			return Path.Combine("Kassenlogos", pfadBilderParth);
+			string verzeichnisname = string.Format("K{0:00000}{1:000}", kasse.fili_fili, kasse.kass_kasse);
+			return Path.Combine("Kassenlogos", verzeichnisname);
 		}
 	}
 }

@@ -84,12 +84,12 @@ namespace Implementationen
 			if (rabattgutschein == null)
 				return erg;
 			var alleRabattgutscheine = Mapper.HoleAlleAktivenRabattgutscheine(parameter);
-			var seperator = new[] {", "};
+			var separator = new[] {", "};
 			if (alleRabattgutscheine.Any(x => x.gutr_key_gutr != rabattgutschein.gutr_key_gutr && !string.IsNullOrEmpty(rabattgutschein.gutr_filialkeys) && !string.IsNullOrEmpty(x.gutr_filialkeys) &&
 											((rabattgutschein.gutr_ausgabe_von >= x.gutr_ausgabe_von && rabattgutschein.gutr_ausgabe_von <= x.gutr_ausgabe_bis) 
 											||	(rabattgutschein.gutr_ausgabe_bis <= x.gutr_ausgabe_bis && rabattgutschein.gutr_ausgabe_bis >= x.gutr_ausgabe_von) 
 											||	(x.gutr_ausgabe_von >= rabattgutschein.gutr_ausgabe_von && x.gutr_ausgabe_bis <= rabattgutschein.gutr_ausgabe_bis)) &&
-											x.gutr_filialkeys.Split(seperator, StringSplitOptions.RemoveEmptyEntries).Any(f => rabattgutschein.gutr_filialkeys.Split(seperator, StringSplitOptions.RemoveEmptyEntries).Any(fc => fc == f))))
+											x.gutr_filialkeys.Split(separator, StringSplitOptions.RemoveEmptyEntries).Any(f => rabattgutschein.gutr_filialkeys.Split(separator, StringSplitOptions.RemoveEmptyEntries).Any(fc => fc == f))))
 			{
 				erg.Add(new Fehler
 				{
