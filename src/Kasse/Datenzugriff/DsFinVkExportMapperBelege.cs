@@ -214,7 +214,7 @@ JOIN dbo.{0} WITH (NOLOCK) ON kajs_mandant = Mandant AND kajs_key_fili = KeyFili
                         // Menge ist Positiv gesetzt
                         if (dsFinVkExportBeleg.Menge > 0)
                         {                
-                            // L19-1471 Menge mit NEGATIVEM Vorzeichen exportieren 
+                            // Menge mit NEGATIVEM Vorzeichen exportieren 
                             dsFinVkExportBeleg.Menge = -1 * dsFinVkExportBeleg.Menge;
                         }                
                     }
