@@ -114,7 +114,7 @@ namespace ElvoNex.Datenzugriff
 
         protected override void _SetzeAktuelleFehlermeldungenFuer(Optik element)
         {
-            this.AktuelleFehlermeldungen = ((PruefungBasis<Optik>)new OptikPruefung()).Pruefe(element);
+            this.AktuelleFehlermeldungen = new OptikPruefung().Pruefe(element);
         }
     }
 }

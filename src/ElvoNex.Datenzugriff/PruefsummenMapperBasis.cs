@@ -108,8 +108,7 @@ namespace ElvoNex.Datenzugriff
                     return;
                 }
 
-                var parameter = _ErstelleParameterListeFuerPruefsummen(element);
-                _ListenVerarbeitung.Verarbeite(parameter);
+                _ListenVerarbeitung.Verarbeite(_ErstelleParameterListeFuerPruefsummen(element));
                 if (!_ListenVerarbeitung.AktuelleFehlermeldungen.HatFehler()) continue;
                 _ErweitereAktuelleFehlermeldungenUm(_ListenVerarbeitung.AktuelleFehlermeldungen);
                 return;

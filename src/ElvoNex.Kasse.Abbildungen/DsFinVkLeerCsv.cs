@@ -23,8 +23,7 @@ namespace ElvoNex.Kasse.Abbildungen
 
         public override int GetHashCode()
         {
-            int hashCode = (Leer != null ? Leer.GetHashCode() : 0);
-            return hashCode;
+            return Leer != null ? Leer.GetHashCode() : 0;
         }
     }
 }

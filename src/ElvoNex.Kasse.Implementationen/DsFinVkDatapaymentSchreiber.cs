@@ -88,7 +88,7 @@ namespace ElvoNex.Kasse.Implementationen
                 exportCsv = new DsFinVkDatapaymentCsv();
             }
 
-            var zeile = string.Format(_CsvZeile,
+            return string.Format(_CsvZeile,
                 _FormatiereString(exportCsv.ZKasseId),
                 _FormatiereString(exportCsv.ZErstellung),
                 _FormatiereInt(exportCsv.ZNr),
@@ -98,7 +98,6 @@ namespace ElvoNex.Kasse.Implementationen
                 _FormatiereString(exportCsv.Waehrungscode),
                 _FormatiereDecimal(exportCsv.BetragFremdwaehrung),
                 _FormatiereDecimal(exportCsv.BetragBasiswaehrung));
-            return zeile;
         }
     }
 }

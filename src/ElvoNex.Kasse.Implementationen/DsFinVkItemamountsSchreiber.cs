@@ -130,7 +130,7 @@ namespace ElvoNex.Kasse.Implementationen
                 return string.Empty;
             }
 
-            var zeile = string.Format(_CsvZeile,
+            return string.Format(_CsvZeile,
                 _FormatiereString(exportCsv.ZKasseId),
                 _FormatiereString(exportCsv.ZErstellung),
                 _FormatiereInt(exportCsv.ZNr),
@@ -141,7 +141,6 @@ namespace ElvoNex.Kasse.Implementationen
                 _FormatiereDecimal(exportCsv.PfBrutto),
                 _FormatiereDecimal(exportCsv.PfNetto),
                 _FormatiereDecimal(exportCsv.PfUst));
-            return zeile;
         }
     }
 }

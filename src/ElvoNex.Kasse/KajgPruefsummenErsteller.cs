@@ -15,8 +15,7 @@ namespace ElvoNex.Kasse
                 return string.Empty;
             }
 
-            string pruefsumme
-                = WandleInString<byte>(nameof(bon.kajg_mandant), bon.kajg_mandant)
+            return WandleInString<byte>(nameof(bon.kajg_mandant), bon.kajg_mandant)
                 + WandleInString<int>(nameof(bon.kajg_key_fili), bon.kajg_key_fili)
                 + WandleInString<byte>(nameof(bon.kajg_kasse), bon.kajg_kasse)
                 + WandleInString<string>(nameof(bon.kajg_kasse_id), bon.kajg_kasse_id)
@@ -30,7 +29,6 @@ namespace ElvoNex.Kasse
                 + WandleInString<decimal?>(nameof(bon.kajg_ust), bon.kajg_ust)
                 + WandleInString<DateTime>(nameof(bon.kajg_anlagedatum), bon.kajg_anlagedatum)
                 ;
-            return pruefsumme;
         }
 
         #endregion IKajgPruefsummenErsteller Implementierung

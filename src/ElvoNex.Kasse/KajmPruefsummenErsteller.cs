@@ -15,8 +15,7 @@ namespace ElvoNex.Kasse
                 return string.Empty;
             }
 
-            string pruefsumme
-                = WandleInString<byte>(nameof(bon.kajm_mandant), bon.kajm_mandant)
+            return WandleInString<byte>(nameof(bon.kajm_mandant), bon.kajm_mandant)
                 + WandleInString<int>(nameof(bon.kajm_key_fili), bon.kajm_key_fili)
                 + WandleInString<byte>(nameof(bon.kajm_kasse), bon.kajm_kasse)
                 + WandleInString<string>(nameof(bon.kajm_kasse_id), bon.kajm_kasse_id)
@@ -26,7 +25,6 @@ namespace ElvoNex.Kasse
                 + WandleInString<string>(nameof(bon.kajm_beschr), bon.kajm_beschr)
                 + WandleInString<DateTime>(nameof(bon.kajm_anlagedatum), bon.kajm_anlagedatum)
                 ;
-            return pruefsumme;
         }
 
         #endregion IKajmPruefsummenErsteller Implementierung

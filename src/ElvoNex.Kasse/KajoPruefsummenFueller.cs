@@ -257,8 +257,7 @@ namespace ElvoNex.Kasse
 
         private string _ErstellePruefsummeAus(Kajo bon)
         {
-            var inhalt = bon.ToString();
-            return _HashErzeuger.ErzeugeFuer(inhalt, _Schluessel);
+            return _HashErzeuger.ErzeugeFuer(bon.ToString(), _Schluessel);
         }
 
         private IList<Kajo> _ErmittleJournaldaten()

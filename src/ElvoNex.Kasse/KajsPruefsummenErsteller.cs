@@ -11,7 +11,7 @@ namespace ElvoNex.Kasse
       if (bon == null)
         return string.Empty;
 
-      var strPruefsumme = this.WandleInString<byte>(nameof(bon.kajs_mandant), bon.kajs_mandant) +
+      return this.WandleInString<byte>(nameof(bon.kajs_mandant), bon.kajs_mandant) +
         this.WandleInString<int>(nameof(bon.kajs_key_fili), bon.kajs_key_fili) +
         this.WandleInString<byte>(nameof(bon.kajs_kasse), bon.kajs_kasse) +
         this.WandleInString<string>(nameof(bon.kajs_kasse_id), bon.kajs_kasse_id) +
@@ -45,8 +45,6 @@ namespace ElvoNex.Kasse
         this.WandleInString<string>(nameof(bon.kajs_keine_ust_zuordnung), bon.kajs_keine_ust_zuordnung) +
         this.WandleInString<DateTime>(nameof(bon.kajs_anlagedatum), bon.kajs_anlagedatum) +
         this.WandleInString<string>(nameof(bon.kajs_kass_standort), bon.kajs_kass_standort);
-
-      return strPruefsumme;
     }
   }
 }

@@ -10,7 +10,7 @@ namespace ElvoNex.Kasse
       if (bon == null)
         return string.Empty;
 
-      var strPruefsumme = this.WandleInString<byte>(nameof(bon.kajt_mandant), bon.kajt_mandant)+
+      return this.WandleInString<byte>(nameof(bon.kajt_mandant), bon.kajt_mandant)+
         this.WandleInString<int>(nameof(bon.kajt_key_fili), bon.kajt_key_fili) +
         this.WandleInString<byte>(nameof(bon.kajt_kasse), bon.kajt_kasse) +
         this.WandleInString<string>(nameof(bon.kajt_kasse_id),bon.kajt_kasse_id) +
@@ -26,8 +26,6 @@ namespace ElvoNex.Kasse
         this.WandleInString<DateTime>(nameof(bon.kajt_anlagedatum),bon.kajt_anlagedatum) +
         this.WandleInString<string>(nameof(bon.kajt_zertifikat),bon.kajt_zertifikat) +
         this.WandleInString<int>(nameof(bon.kajt_zertifikat_laenge),bon.kajt_zertifikat_laenge);
-
-      return strPruefsumme;
     }
   }
 }

@@ -11,7 +11,7 @@ namespace ElvoNex.Kasse
       if (bon == null)
         return string.Empty;
 
-      var strPruefsumme = this.WandleInString<byte>(nameof(bon.kajw_mandant), bon.kajw_mandant)+
+      return this.WandleInString<byte>(nameof(bon.kajw_mandant), bon.kajw_mandant)+
         this.WandleInString<int>(nameof(bon.kajw_key_fili), bon.kajw_key_fili) +
         this.WandleInString<byte>(nameof(bon.kajw_kasse), bon.kajw_kasse)+
         this.WandleInString<string>(nameof(bon.kajw_kasse_id), bon.kajw_kasse_id)+
@@ -19,8 +19,6 @@ namespace ElvoNex.Kasse
         this.WandleInString<string>(nameof(bon.kajw_waehr), bon.kajw_waehr) +
         this.WandleInString<decimal?>(nameof(bon.kajw_betrag), bon.kajw_betrag) +
         this.WandleInString<DateTime>(nameof(bon.kajw_anlagedatum), bon.kajw_anlagedatum);
-
-      return strPruefsumme;
     }
   }
 }

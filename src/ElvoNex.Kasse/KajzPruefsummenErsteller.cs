@@ -11,7 +11,7 @@ namespace ElvoNex.Kasse
       if (bon == null)
         return string.Empty;
 
-      var strPruefsumme = this.WandleInString<byte>(nameof(bon.kajz_mandant), bon.kajz_mandant) +
+      return this.WandleInString<byte>(nameof(bon.kajz_mandant), bon.kajz_mandant) +
         this.WandleInString<int>(nameof(bon.kajz_key_fili), bon.kajz_key_fili) +
         this.WandleInString<byte>(nameof(bon.kajz_kasse), bon.kajz_kasse) +
         this.WandleInString<string>(nameof(bon.kajz_kasse_id), bon.kajz_kasse_id) +
@@ -20,8 +20,6 @@ namespace ElvoNex.Kasse
         this.WandleInString<string>(nameof(bon.kajz_zahlart_name), bon.kajz_zahlart_name) +
         this.WandleInString<decimal?>(nameof(bon.kajz_zahlart_betrag), bon.kajz_zahlart_betrag) +
         this.WandleInString<DateTime>(nameof(bon.kajz_anlagedatum), bon.kajz_anlagedatum);
-
-      return strPruefsumme;
     }
   }
 }

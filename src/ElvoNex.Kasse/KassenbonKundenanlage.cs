@@ -58,8 +58,7 @@ namespace ElvoNex.Kasse
 		private BuchungsergebnisGetKundSchluessel _ErmittleNeueWerteFuer(ServerParameter serverParameter, KundKasse kunde)
 		{
 			var param = _ErzeugeParameter(kunde.kund_verbundnr);
-			var erg = _SpAusfuehrerGetKundSchluessel.Execute(serverParameter, param);
-			return erg;
+			return _SpAusfuehrerGetKundSchluessel.Execute(serverParameter, param);
 		}
 
 		private void _AktualiseireKunde(ServerParameter serverParameter, KundKasse kunde)

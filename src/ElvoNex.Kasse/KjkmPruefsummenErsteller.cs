@@ -11,7 +11,7 @@ namespace ElvoNex.Kasse
       if (bon == null)
         return string.Empty;
 
-      var strPruefsumme = this.WandleInString<byte>(nameof(bon.kjkm_mandant), bon.kjkm_mandant) +
+      return this.WandleInString<byte>(nameof(bon.kjkm_mandant), bon.kjkm_mandant) +
         this.WandleInString<int>(nameof(bon.kjkm_key_fili), bon.kjkm_key_fili) +
         this.WandleInString<byte>(nameof(bon.kjkm_kasse), bon.kjkm_kasse) +
         this.WandleInString<int>(nameof(bon.kjkm_key_kast), bon.kjkm_key_kast) +
@@ -23,8 +23,6 @@ namespace ElvoNex.Kasse
         this.WandleInString<decimal?>(nameof(bon.kjkm_betrag_netto), bon.kjkm_betrag_netto) +
         this.WandleInString<decimal?>(nameof(bon.kjkm_betrag_ust), bon.kjkm_betrag_ust) +
         this.WandleInString<DateTime>(nameof(bon.kjkm_anlagedatum), bon.kjkm_anlagedatum);
-
-      return strPruefsumme;
     }
   }
 }

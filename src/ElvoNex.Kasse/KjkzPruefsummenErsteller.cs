@@ -12,7 +12,7 @@ namespace ElvoNex.Kasse
                 return string.Empty;
             }
 
-            var pruefstring = WandleInString<byte>("kjkz_mandant", bon.kjkz_mandant)
+            return WandleInString<byte>("kjkz_mandant", bon.kjkz_mandant)
                  + WandleInString<int>("kjkz_key_fili", bon.kjkz_key_fili)
                  + WandleInString<byte>("kjkz_kasse", bon.kjkz_kasse)
                  + WandleInString<int>("kjkz_key_kast", bon.kjkz_key_kast)
@@ -26,7 +26,6 @@ namespace ElvoNex.Kasse
                  + WandleInString<decimal?>("kjkz_betrag", bon.kjkz_betrag)
                  + WandleInString<decimal?>("kjkz_waehr_betrag", bon.kjkz_waehr_betrag)
                  + WandleInString<DateTime>("kjkz_anlagedatum", bon.kjkz_anlagedatum);
-            return pruefstring;
         }
     }
 }

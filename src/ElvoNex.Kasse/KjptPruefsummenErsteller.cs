@@ -12,7 +12,7 @@ namespace ElvoNex.Kasse
                 return string.Empty;
             }
 
-            var pruefstring = WandleInString<byte>("kjpt_mandant", bon.kjpt_mandant)
+            return WandleInString<byte>("kjpt_mandant", bon.kjpt_mandant)
                  + WandleInString<int>("kjpt_key_fili", bon.kjpt_key_fili)
                  + WandleInString<byte>("kjpt_kasse", bon.kjpt_kasse)
                  + WandleInString<int>("kjpt_key_kast", bon.kjpt_key_kast)
@@ -29,7 +29,6 @@ namespace ElvoNex.Kasse
                  + WandleInString<string>("kjpt_tse_fehler", bon.kjpt_tse_fehler)
                  + WandleInString<string>("kjpt_tse_vorgangsdaten", bon.kjpt_tse_vorgangsdaten)
                  + WandleInString<DateTime>("kjpt_anlagedatum", bon.kjpt_anlagedatum);
-            return pruefstring;
         }
     }
 }

@@ -21,8 +21,7 @@ namespace ElvoNex.Kasse
 	{
 		public override BuchungsergebnisGetKundSchluessel Execute(GlobaleDefinitionen.ServerParameter serverParameter, BuchungsparameterGetKundSchluessel buchungsparameter)
 		{
-			var param = _ErzeugeParameter(serverParameter, buchungsparameter);
-			return base._FuehreAufrufDurch(serverParameter, param);
+			return base._FuehreAufrufDurch(serverParameter, _ErzeugeParameter(serverParameter, buchungsparameter));
 		}
 
 		protected override void _SetzeSpAufruf()

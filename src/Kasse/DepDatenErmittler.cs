@@ -146,9 +146,7 @@ namespace ElvoNex.Kasse
         return new List<Kaut>();
       }
 
-      IList<Filterkriterium> filter = _ErstelleKartenfilterAus(signaturen);
-
-      return _ErmittleKartendatenFuer(filter).ToList();
+      return _ErmittleKartendatenFuer(_ErstelleKartenfilterAus(signaturen)).ToList();
     }
 
     private IEnumerable<Kaut> _ErmittleKartendatenFuer(IList<Filterkriterium> filter)

@@ -208,8 +208,7 @@ namespace ElvoNex.Kasse
 		[NotNull]
 		private string _FormatiereSignaturenMitVerkaufsdatenFuer(DepDatenGruppierung gruppierung)
 		{
-			var bondaten = _ErmittleBondatenFuer(gruppierung);
-			return _FormatiereBondaten(bondaten);
+			return _FormatiereBondaten(_ErmittleBondatenFuer(gruppierung));
 		}
 		[NotNull]
 		private IEnumerable<Kabs> _ErmittleBondatenFuer(DepDatenGruppierung gruppierung) => _Daten.BonSignaturen.Where(x => _IdLiegtImGruppierungsbereich(x.kabs_id, gruppierung)).OrderBy(x => x.kabs_id);

@@ -12,7 +12,7 @@ namespace ElvoNex.Kasse
                 return String.Empty;
             }
 
-            string wertfolge = WandleInString<byte>(nameof(bon.kjrf_mandant), bon.kjrf_mandant) +
+            return WandleInString<byte>(nameof(bon.kjrf_mandant), bon.kjrf_mandant) +
                 WandleInString<int>(nameof(bon.kjrf_key_fili), bon.kjrf_key_fili) +
                 WandleInString<byte>(nameof(bon.kjrf_kasse), bon.kjrf_kasse) +
                 WandleInString<int>(nameof(bon.kjrf_key_kast), bon.kjrf_key_kast) +
@@ -27,8 +27,6 @@ namespace ElvoNex.Kasse
                 WandleInString<int?>(nameof(bon.kjrf_ref_z_nr), bon.kjrf_ref_z_nr) +
                 WandleInString<string>(nameof(bon.kjrf_ref_bon_id), bon.kjrf_ref_bon_id) +
                 WandleInString<DateTime>(nameof(bon.kjrf_anlagedatum), bon.kjrf_anlagedatum);
-
-            return wertfolge;
         }
     }
 }

@@ -38,8 +38,7 @@ namespace ElvoNex.Kasse.Implementationen
 
         public void InitialisiereCsvExport(string pfad, string dezimalTrennzeichen, Encoding encoding)
         {
-            string zielPfad = Path.Combine(pfad, _Dateiname);
-            base.BereiteCsvExportUeberTempVerzeichnisVor(zielPfad);
+            base.BereiteCsvExportUeberTempVerzeichnisVor(Path.Combine(pfad, _Dateiname));
             base.SetzeDezimaltrennzeichen(dezimalTrennzeichen);
             base.SetzeEncoding(encoding);
         }

@@ -37,9 +37,7 @@ namespace ElvoNex.Kasse
 		{
 			_ErmittleMandantUndTypAus(daten);
 
-			var kennzeichen = _ErmittleKennzeichen();
-
-			return _Aktualisiere(kennzeichen);
+			return _Aktualisiere(_ErmittleKennzeichen());
 		}
 
 		private bool _Aktualisiere(string kennzeichen)

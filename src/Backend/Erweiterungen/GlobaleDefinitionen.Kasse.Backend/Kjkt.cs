@@ -61,7 +61,7 @@ namespace GlobaleDefinitionen
         {
             _DezimalTrennzeichen = String.IsNullOrEmpty( dezimalTrennzeichen ) ? "," : dezimalTrennzeichen;
 
-            String csvString =
+            return
                 _KjktPruefsummenErsteller.WandleInStringFuerCsv<byte>( String.Empty, _kjkt_mandant ) +
                 _KjktPruefsummenErsteller.WandleInStringFuerCsv<int>( String.Empty, _kjkt_key_fili ) +
                 _KjktPruefsummenErsteller.WandleInStringFuerCsv<byte>( String.Empty, _kjkt_kasse ) +
@@ -88,7 +88,6 @@ namespace GlobaleDefinitionen
                 _KjktPruefsummenErsteller.WandleInStringFuerCsv<string>( String.Empty, _kjkt_kunde_ustid ) +
                 _KjktPruefsummenErsteller.WandleInStringFuerCsv<string>( String.Empty, _kjkt_notiz ) +
                 _KjktPruefsummenErsteller.WandleInStringFuerCsv<DateTime>( String.Empty, _kjkt_anlagedatum );
-            return csvString;
         }
 
         public bool Equals( Kjkt other )

@@ -25,11 +25,9 @@ namespace ElvoNex.Kasse.Implementationen
                 return string.Empty;
             }
 
-            var zeile = string.Format(_CsvZeile, _FormatiereString(exportCsv.ZKasseId), _FormatiereString(exportCsv.ZErstellung), _FormatiereInt(exportCsv.ZNr), _FormatiereInt(exportCsv.TseId)
+            return string.Format(_CsvZeile, _FormatiereString(exportCsv.ZKasseId), _FormatiereString(exportCsv.ZErstellung), _FormatiereInt(exportCsv.ZNr), _FormatiereInt(exportCsv.TseId)
                 , _FormatiereString(exportCsv.TseSerial), _FormatiereString(exportCsv.TseSigAlgo), _FormatiereString(exportCsv.TseZeitformat), _FormatiereString(exportCsv.TsePdEncoding)
                 , _FormatiereString(exportCsv.TsePublicKey), _ErstelleZertifikatsString(exportCsv.TseZertifikat));
-
-            return zeile;
         }
 
         private string _ErstelleZertifikatsString(IList<string> zertifikat)

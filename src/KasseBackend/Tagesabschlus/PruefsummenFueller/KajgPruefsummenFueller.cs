@@ -44,7 +44,7 @@ namespace ElvoNex.Kasse
 
     protected override IList<Filterkriterium> _ErmittleFilterFuerPruefsummenerstellung()
     {
-      var filterkriterien = new List<Filterkriterium>
+      return new List<Filterkriterium>
       {
         Filterkriterium.FilterkriteriumFuer<Kajg>(Filtertyp.Und, Operator.Gleich, k => k.kajg_mandant, _Mandant),
         Filterkriterium.FilterkriteriumFuer<Kajg>(Filtertyp.Und, Operator.Gleich, k => k.kajg_key_fili, _KeyFili),
@@ -53,7 +53,6 @@ namespace ElvoNex.Kasse
         Filterkriterium.FilterkriteriumFuer(Filtertyp.Und, Operator.Gleich, "convert(varchar(100), kajg_vergleich)", string.Empty),
         Filterkriterium.FilterkriteriumFuer<Kajg>(Filtertyp.Und, Operator.Gleich, k => k.kajg_pruefsumme, string.Empty)
       };
-      return filterkriterien;
     }
 
     protected override void _TragePruefsummeEin(Kajg pos)
@@ -67,14 +66,13 @@ namespace ElvoNex.Kasse
 
     protected override IList<Filterkriterium> _ErmittleFilterFuerPruefsummenvergleich()
     {
-      var filterkriterien = new List<Filterkriterium>
+      return new List<Filterkriterium>
       {
         Filterkriterium.FilterkriteriumFuer<Kajg>(Filtertyp.Und, Operator.Gleich, k => k.kajg_mandant, _Mandant),
         Filterkriterium.FilterkriteriumFuer<Kajg>(Filtertyp.Und, Operator.Gleich, k => k.kajg_key_fili, _KeyFili),
         Filterkriterium.FilterkriteriumFuer<Kajg>(Filtertyp.Und, Operator.Gleich, k => k.kajg_kasse, _Kasse),
         Filterkriterium.FilterkriteriumFuer<Kajg>(Filtertyp.Und, Operator.GroesserGleich, k => k.kajg_key_kast, _KeyKast)
       };
-      return filterkriterien;
     }
 
     protected override void _TrageAbweichungEin(Kajg pos)

@@ -40,7 +40,7 @@ namespace ElvoNex.Kasse
 
     protected override IList<Filterkriterium> _ErmittleFilterFuerPruefsummenerstellung()
     {
-      var filterkriterien = new List<Filterkriterium>
+      return new List<Filterkriterium>
       {
         Filterkriterium.FilterkriteriumFuer<Kajs>(Filtertyp.Und, Operator.Gleich, k => k.kajs_mandant, _Mandant),
         Filterkriterium.FilterkriteriumFuer<Kajs>(Filtertyp.Und, Operator.Gleich, k => k.kajs_key_fili, _KeyFili),
@@ -49,7 +49,6 @@ namespace ElvoNex.Kasse
         Filterkriterium.FilterkriteriumFuer(Filtertyp.Und, Operator.Gleich, "convert(varchar(100), kajs_vergleich)", string.Empty),
         Filterkriterium.FilterkriteriumFuer<Kajs>(Filtertyp.Und, Operator.Gleich, k => k.kajs_pruefsumme, string.Empty)
       };
-      return filterkriterien;
     }
 
     protected override void _TragePruefsummeEin(Kajs pos)
@@ -68,7 +67,7 @@ namespace ElvoNex.Kasse
 
     protected override IList<Filterkriterium> _ErmittleFilterFuerPruefsummenvergleich()
     {
-      var filterkriterien = new List<Filterkriterium>
+      return new List<Filterkriterium>
       {
         Filterkriterium.FilterkriteriumFuer<Kajs>(Filtertyp.Und, Operator.Gleich, k => k.kajs_mandant, _Mandant),
         Filterkriterium.FilterkriteriumFuer<Kajs>(Filtertyp.Und, Operator.Gleich, k => k.kajs_key_fili, _KeyFili),
@@ -76,7 +75,6 @@ namespace ElvoNex.Kasse
         Filterkriterium.FilterkriteriumFuer<Kajs>(Filtertyp.Und, Operator.GroesserGleich, k => k.kajs_key_kast, _KeyKast),
         Filterkriterium.FilterkriteriumFuer<Kajs>(Filtertyp.Und, Operator.IstNichtNull, k => k.kajs_buchungstag, string.Empty)
       };
-      return filterkriterien;
     }
 
     protected override void _TrageAbweichungEin(Kajs pos)

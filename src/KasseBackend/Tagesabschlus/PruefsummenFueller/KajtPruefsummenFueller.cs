@@ -44,7 +44,7 @@ namespace ElvoNex.Kasse
 
     protected override IList<Filterkriterium> _ErmittleFilterFuerPruefsummenerstellung()
     {
-      var filterkriterien = new List<Filterkriterium>
+      return new List<Filterkriterium>
       {
         Filterkriterium.FilterkriteriumFuer<Kajt>(Filtertyp.Und, Operator.Gleich, k => k.kajt_mandant, _Mandant),
         Filterkriterium.FilterkriteriumFuer<Kajt>(Filtertyp.Und, Operator.Gleich, k => k.kajt_key_fili, _KeyFili),
@@ -53,7 +53,6 @@ namespace ElvoNex.Kasse
         Filterkriterium.FilterkriteriumFuer(Filtertyp.Und, Operator.Gleich, "convert(varchar(100), kajt_vergleich)", string.Empty),
         Filterkriterium.FilterkriteriumFuer<Kajt>(Filtertyp.Und, Operator.Gleich, k => k.kajt_pruefsumme, string.Empty)
       };
-      return filterkriterien;
     }
 
     protected override void _TragePruefsummeEin(Kajt pos)
@@ -67,14 +66,13 @@ namespace ElvoNex.Kasse
 
     protected override IList<Filterkriterium> _ErmittleFilterFuerPruefsummenvergleich()
     {
-      var filterkriterien = new List<Filterkriterium>
+      return new List<Filterkriterium>
       {
         Filterkriterium.FilterkriteriumFuer<Kajt>(Filtertyp.Und, Operator.Gleich, k => k.kajt_mandant, _Mandant),
         Filterkriterium.FilterkriteriumFuer<Kajt>(Filtertyp.Und, Operator.Gleich, k => k.kajt_key_fili, _KeyFili),
         Filterkriterium.FilterkriteriumFuer<Kajt>(Filtertyp.Und, Operator.Gleich, k => k.kajt_kasse, _Kasse),
         Filterkriterium.FilterkriteriumFuer<Kajt>(Filtertyp.Und, Operator.GroesserGleich, k => k.kajt_key_kast, _KeyKast)
       };
-      return filterkriterien;
     }
 
     protected override void _TrageAbweichungEin(Kajt pos)

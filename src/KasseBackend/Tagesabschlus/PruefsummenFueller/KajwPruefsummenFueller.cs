@@ -44,7 +44,7 @@ namespace ElvoNex.Kasse
 
     protected override IList<Filterkriterium> _ErmittleFilterFuerPruefsummenerstellung()
     {
-      var filterkriterien = new List<Filterkriterium>
+      return new List<Filterkriterium>
       {
         Filterkriterium.FilterkriteriumFuer<Kajw>(Filtertyp.Und, Operator.Gleich, k => k.kajw_mandant, _Mandant),
         Filterkriterium.FilterkriteriumFuer<Kajw>(Filtertyp.Und, Operator.Gleich, k => k.kajw_key_fili, _KeyFili),
@@ -53,7 +53,6 @@ namespace ElvoNex.Kasse
         Filterkriterium.FilterkriteriumFuer(Filtertyp.Und, Operator.Gleich, "convert(varchar(100), kajw_vergleich)", string.Empty),
         Filterkriterium.FilterkriteriumFuer<Kajw>(Filtertyp.Und, Operator.Gleich, k => k.kajw_pruefsumme, string.Empty)
       };
-      return filterkriterien;
     }
 
     protected override void _TragePruefsummeEin(Kajw pos)
@@ -72,14 +71,13 @@ namespace ElvoNex.Kasse
 
     protected override IList<Filterkriterium> _ErmittleFilterFuerPruefsummenvergleich()
     {
-      var filterkriterien = new List<Filterkriterium>
+      return new List<Filterkriterium>
       {
         Filterkriterium.FilterkriteriumFuer<Kajw>(Filtertyp.Und, Operator.Gleich, k => k.kajw_mandant, _Mandant),
         Filterkriterium.FilterkriteriumFuer<Kajw>(Filtertyp.Und, Operator.Gleich, k => k.kajw_key_fili, _KeyFili),
         Filterkriterium.FilterkriteriumFuer<Kajw>(Filtertyp.Und, Operator.Gleich, k => k.kajw_kasse, _Kasse),
         Filterkriterium.FilterkriteriumFuer<Kajw>(Filtertyp.Und, Operator.GroesserGleich, k => k.kajw_key_kast, _KeyKast)
       };
-      return filterkriterien;
     }
 
     protected override void _TrageAbweichungEin(Kajw pos)

@@ -21,7 +21,7 @@ namespace ElvoNex.Kasse
         protected override IDataParameter[] _ErzeugeParameter
             (ServerParameter serverParameter, BuchungsparameterKassenbonKopf buchungsparameter)
         {
-            var parameter = new IDataParameter[]
+            return new IDataParameter[]
             {
                 _Abfrage.ErzeugeParameter($"@{Kuerzel}_mandant", serverParameter.Mandant),
                 _Abfrage.ErzeugeParameter($"@{Kuerzel}_key_fili", buchungsparameter.Kopf.kabk_key_fili),
@@ -56,7 +56,6 @@ namespace ElvoNex.Kasse
                 _Abfrage.ErzeugeParameter($"@{Kuerzel}_bonendsumme_storno", buchungsparameter.Kopf.kabk_bonendsumme_storno),
                 _Abfrage.ErzeugeParameter($"@{Kuerzel}_rabatt_betrag_storno", buchungsparameter.Kopf.kabk_rabatt_betrag_storno),
             };
-            return parameter;
         }
     }
 

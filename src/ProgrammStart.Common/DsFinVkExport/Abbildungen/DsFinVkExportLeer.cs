@@ -72,8 +72,7 @@ namespace ElvoNex.Kasse.Abbildungen
         {
             unchecked
             {
-                var hashCode = this.Mandant.GetHashCode();
-                return hashCode;
+                return this.Mandant.GetHashCode();
             }
         }
 

@@ -24,7 +24,7 @@ namespace ElvoNex.Kasse.Implementationen
 				exportCsv = new DsFinVkBusinesscasesCsv();
 			}
 
-			var result = string.Format(_CsvZeile,
+			return string.Format(_CsvZeile,
 				_FormatiereString(exportCsv.ZKasseId),
 				_FormatiereString(exportCsv.ZErstellung),
 				_FormatiereInt(exportCsv.ZNr),
@@ -35,8 +35,6 @@ namespace ElvoNex.Kasse.Implementationen
 				_FormatiereDecimal(exportCsv.Bruttoumsatz),
 				_FormatiereDecimal(exportCsv.Nettoumsatz),
 				_FormatiereDecimal(exportCsv.Umsatzsteuer));
-
-			return result;
 		}
 	}
 }

@@ -24,14 +24,12 @@ namespace ElvoNex.Kasse.Implementationen
 				exportCsv = new DsFinVkCashPerCurrencyCsv();
 			}
 
-			var result = string.Format(_CsvZeile,
+			return string.Format(_CsvZeile,
 				_FormatiereString(exportCsv.ZKasseId),
 				_FormatiereString(exportCsv.ZErstellung),
 				_FormatiereInt(exportCsv.ZNr),
 				_FormatiereString(exportCsv.ZahlartWaeh),
 				_FormatiereDecimal(exportCsv.ZahlartBetragWaeh));
-
-			return result;
 		}
 	}
 }

@@ -14,7 +14,7 @@ namespace ElvoNex.Kasse.Implementationen
 				exportCsv = new DsFinVkCashregisterCsv();
 			}
 
-			var result = string.Format(_CsvZeile,
+			return string.Format(_CsvZeile,
 				_FormatiereString(exportCsv.ZKasseId),
 				_FormatiereString(exportCsv.ZErstellung),
 				_FormatiereInt(exportCsv.ZNr),
@@ -26,8 +26,6 @@ namespace ElvoNex.Kasse.Implementationen
 				_FormatiereString(exportCsv.KasseSwVersion),
 				_FormatiereString(exportCsv.KasseBasisWaehCode),
 				_FormatiereString(exportCsv.KeineUstZuordnung));
-
-			return result;
 		}
 	}
 }

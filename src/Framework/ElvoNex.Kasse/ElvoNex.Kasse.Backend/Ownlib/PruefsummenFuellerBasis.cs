@@ -254,8 +254,7 @@ namespace ElvoNex.Kasse
 
 		protected virtual string _ErstellePruefsummeAus(T1 pos)
 		{
-			var ganzerBlock = pos.ToString();
-			return _HashErzeuger.ErzeugeFuer(ganzerBlock, _Schluessel);
+			return _HashErzeuger.ErzeugeFuer(pos.ToString(), _Schluessel);
 		}
 
 		private FehlerObjekt _Speichere(IList<T1> liste)

@@ -59,8 +59,7 @@ namespace Implementationen
 
         public int ErmittleKleinstenKassenstartFuerKassenjournal(ServerParameter serverParameter, ExportKassenJournal kassenjournal)
         {
-            var filter = _ErstelleFilterAus(kassenjournal);
-            return Mapper.ErmittleKleinstenKassenstart(serverParameter, filter);
+            return Mapper.ErmittleKleinstenKassenstart(serverParameter, _ErstelleFilterAus(kassenjournal));
         }
 
         private IList<Filterkriterium> _ErstelleFilterAus(ExportKassenJournal parameter)
