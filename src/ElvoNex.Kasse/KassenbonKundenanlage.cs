@@ -48,7 +48,7 @@ namespace ElvoNex.Kasse
 			}
 
 			_UebernehmeErmittelteWerte(kunde, erg);
-			_AktualiseireKunde(serverParameter, kunde);
+			_AktualisiereKunde(serverParameter, kunde);
 			_AktualisiereAdressen(serverParameter, kunde);
 			_AktualisiereAnsprechpartner(serverParameter, kunde);
 
@@ -61,7 +61,7 @@ namespace ElvoNex.Kasse
 			return _SpAusfuehrerGetKundSchluessel.Execute(serverParameter, param);
 		}
 
-		private void _AktualiseireKunde(ServerParameter serverParameter, KundKasse kunde)
+		private void _AktualisiereKunde(ServerParameter serverParameter, KundKasse kunde)
 		{
 			var param = _ErzeugeParameterImpKassKunde(serverParameter, kunde);
 			_Fehler.AddRange(_SpAusfuehrerImpKassKunde.Execute(serverParameter, param).Buchungsfehler);

@@ -54,10 +54,10 @@ namespace ElvoNex.Kasse
 
 		private void _ErmittleMandantUndTypAus(DepDaten daten)
 		{
-			var letzteKennzeichen = daten.BonSignaturen.OrderByDescending(x => x.kabs_id).First();
+			var letzteSignatur = daten.BonSignaturen.OrderByDescending(x => x.kabs_id).First();
 
-			_Mandant = letzteKennzeichen.kabs_mandant;
-			_Typ = letzteKennzeichen.kabs_typ;
+			_Mandant = letzteSignatur.kabs_mandant;
+			_Typ = letzteSignatur.kabs_typ;
 		}
 		private bool _DatenSindUnvollstaendig(DepDaten daten)
 		{
